@@ -1,0 +1,268 @@
+using System;
+using System.Text;
+using System.IO;
+using System.Diagnostics;
+using System.Windows.Forms;
+using ObjectX.LicenseManager;
+using ObjectX.IServices;
+
+namespace evveVio.Fiskalizacija
+{
+    public class CSkratenFinanskiIzvestaj
+    {
+        string m_tipFiskalenPrinter;
+        string m_pathFiskalenPrinter;
+
+        private StreamWriter sw;
+        private BinaryWriter bw;
+        private int m_Sequenca = 32;
+        string filePath = "";
+        bool m_IsLicenced = false;
+
+
+        public CSkratenFinanskiIzvestaj(string tipFiskalenPrinter, string pathFiskalenPrinter)
+        {
+            m_tipFiskalenPrinter = tipFiskalenPrinter;
+            m_pathFiskalenPrinter = pathFiskalenPrinter;
+
+            filePath = m_pathFiskalenPrinter;
+
+            m_IsLicenced = LicenseCheker.isLicenseEx();
+        }
+
+
+        public void NewStreamWriter(string fiscalFile)
+        {
+            sw = new StreamWriter(filePath + fiscalFile, false, Encoding.UTF8);
+            bw = new BinaryWriter(sw.BaseStream);
+        }
+
+        public void SkratenFinansiski(DateTime pocetenDatum,DateTime kraenDatum)
+        {
+            byte CR = 13;
+            byte LF = 10;
+
+            switch (m_tipFiskalenPrinter)
+            {
+                case "01"://  ECR - PF500
+
+                    string copyFile = filePath + "fiscal32.exe";
+                    string copOFile = filePath + "fiskal.ini";
+
+                    if (!File.Exists(copyFile))
+                        File.Copy(Application.StartupPath + "\\Driver\\fiscal32.exe", filePath + "fiscal32.exe");
+
+                    if (!File.Exists(copOFile))
+                        File.Copy(Application.StartupPath + "\\Driver\\fiskal.ini", filePath + "fiskal.ini");
+
+
+                    NewStreamWriter(@"\pf500.in");//F32.in
+
+                    string den = (100 + pocetenDatum.Day).ToString().Substring(1, 2);
+                    string mesec = (100 + pocetenDatum.Month).ToString().Substring(1, 2);
+                    string godina = (10000 + pocetenDatum.Year).ToString().Substring(3, 2);
+
+                    string den2 = (100 + kraenDatum.Day).ToString().Substring(1, 2);
+                    string mesec2 = (100 + kraenDatum.Month).ToString().Substring(1, 2);
+                    string godina2 = (10000 + kraenDatum.Year).ToString().Substring(3, 2);
+
+                    m_Sequenca = Sequenca(m_Sequenca);
+
+                    // BINARY WRITER
+
+                    bw.Write((char)m_Sequenca);
+                    bw.Write('O');
+                    bw.Write(den.ToCharArray());
+                    bw.Write(mesec.ToCharArray());
+                    bw.Write(godina.ToCharArray());
+                    bw.Write(",".ToCharArray());
+                    bw.Write(den2.ToCharArray());
+                    bw.Write(mesec2.ToCharArray());
+                    bw.Write(godina2.ToCharArray());
+                    bw.Write(CR);
+                    bw.Write(LF);
+                    bw.Flush();
+                    bw.Close();
+
+                    Process proces = new Process();
+                    proces.StartInfo.FileName = filePath + "\\fiscal32.exe";
+                    proces.StartInfo.Arguments = filePath + "\\pf500.in";
+                    proces.Start();
+
+
+                    break;
+
+                case "10":	//PF505      
+                    
+                    string copyFileP5 = filePath + "fiscal32.exe";
+                    string copOFileP5 = filePath + "fiskal.ini";
+
+                    if (!File.Exists(copyFileP5))
+                        File.Copy(Application.StartupPath + "\\Driver\\fiscal32.exe", filePath + "fiscal32.exe");
+
+                    if (!File.Exists(copOFileP5))
+                        File.Copy(Application.StartupPath + "\\Driver\\fiskal.ini", filePath + "fiskal.ini");
+
+
+                    NewStreamWriter(@"\pf500.in");//F32.in
+
+                    den = (100 + pocetenDatum.Day).ToString().Substring(1, 2);
+                    mesec = (100 + pocetenDatum.Month).ToString().Substring(1, 2);
+                    godina = (10000 + pocetenDatum.Year).ToString().Substring(3, 2);
+
+                    den2 = (100 + kraenDatum.Day).ToString().Substring(1, 2);
+                    mesec2 = (100 + kraenDatum.Month).ToString().Substring(1, 2);
+                    godina2 = (10000 + kraenDatum.Year).ToString().Substring(3, 2);
+
+                    m_Sequenca = Sequenca(m_Sequenca);
+
+                    // BINARY WRITER
+
+                    bw.Write((char)m_Sequenca);
+                    bw.Write('O');
+                    bw.Write(den.ToCharArray());
+                    bw.Write(mesec.ToCharArray());
+                    bw.Write(godina.ToCharArray());
+                    bw.Write(",".ToCharArray());
+                    bw.Write(den2.ToCharArray());
+                    bw.Write(mesec2.ToCharArray());
+                    bw.Write(godina2.ToCharArray());
+                    bw.Write(CR);
+                    bw.Write(LF);
+                    bw.Flush();
+                    bw.Close();
+
+                    Process prPF505 = new Process();
+                    prPF505.StartInfo.FileName = filePath + "\\fiscal32.exe";
+                    prPF505.StartInfo.Arguments = filePath + "\\pf500.in";
+                    prPF505.Start();
+
+
+                    break;
+
+                case "11":	//DATECS		 
+
+                    /////////////////////////
+                    // driver
+                    ////////////////////////
+                    string copyFileDateCS = filePath + "david32.exe";
+                    string copOFileDateCS = filePath + "FISKAL.INI";
+
+                    if (!File.Exists(copyFileDateCS))
+                        File.Copy(Application.StartupPath + "\\Driver\\david32.exe", filePath + "david32.exe");
+
+                    if (!File.Exists(copOFileDateCS))
+                        File.Copy(Application.StartupPath + "\\Driver\\FISKAL.INI", copOFileDateCS);
+
+                    if (File.Exists(filePath + @"\smetka.txt"))
+                        File.Delete(filePath + @"\smetka.txt");
+
+                    NewStreamWriter(@"\smetka.txt"); // file za command
+
+                    den = (100 + pocetenDatum.Day).ToString().Substring(1, 2);
+                    mesec = (100 + pocetenDatum.Month).ToString().Substring(1, 2);
+                    godina = (10000 + pocetenDatum.Year).ToString().Substring(3, 2);
+
+                    den2 = (100 + kraenDatum.Day).ToString().Substring(1, 2);
+                    mesec2 = (100 + kraenDatum.Month).ToString().Substring(1, 2);
+                    godina2 = (10000 + kraenDatum.Year).ToString().Substring(3, 2);
+
+                    m_Sequenca = Sequenca(m_Sequenca);
+
+                    bw.Write((char)m_Sequenca);
+                    bw.Write('O');
+                    bw.Write(den.ToCharArray());
+                    bw.Write(mesec.ToCharArray());
+                    bw.Write(godina.ToCharArray());
+                    bw.Write(",".ToCharArray());
+                    bw.Write(den2.ToCharArray());
+                    bw.Write(mesec2.ToCharArray());
+                    bw.Write(godina2.ToCharArray());
+                    bw.Write(CR); //13
+                    bw.Write(LF); //10
+
+                    bw.Flush();
+                    bw.Close();
+
+                    Process prDateCS = new Process();
+                    prDateCS.StartInfo.FileName = filePath + "\\david32.exe";
+                    prDateCS.StartInfo.Arguments = filePath + "\\smetka.txt";
+                    prDateCS.Start();
+
+
+
+                    break;
+
+                case "12":	//RAZVIGOREC
+
+                    /////////////////////////
+                    // driver
+                    ////////////////////////
+                    string copyFileRazvigorec = filePath + "Razvigorec.exe";
+                    string copOFileRazvigorec = filePath + "Razvigorec.INI";
+
+                    if (!File.Exists(copyFileRazvigorec))
+                        File.Copy(Application.StartupPath + "\\Driver\\Razvigorec.exe", filePath + "Razvigorec.exe");
+
+                    if (!File.Exists(copOFileRazvigorec))
+                        File.Copy(Application.StartupPath + "\\Driver\\Razvigorec.INI", copOFileRazvigorec);
+
+                    if (File.Exists(filePath + @"\Razvigorec.txt"))
+                        File.Delete(filePath + @"\Razvigorec.txt");
+
+                    NewStreamWriter(@"\Razvigorec.txt"); // file za command
+
+                    den = (100 + pocetenDatum.Day).ToString().Substring(1, 2);
+                    mesec = (100 + pocetenDatum.Month).ToString().Substring(1, 2);
+                    godina = (10000 + pocetenDatum.Year).ToString().Substring(3, 2);
+
+                    den2 = (100 + kraenDatum.Day).ToString().Substring(1, 2);
+                    mesec2 = (100 + kraenDatum.Month).ToString().Substring(1, 2);
+                    godina2 = (10000 + kraenDatum.Year).ToString().Substring(3, 2);
+
+                    sw.Write("#P");
+                    sw.Flush();
+                    bw.Write(den.ToCharArray());
+                    bw.Write(mesec.ToCharArray());
+                    bw.Write(godina.ToCharArray());
+                    bw.Write(";".ToCharArray());
+                    bw.Write(den2.ToCharArray());
+                    bw.Write(mesec2.ToCharArray());
+                    bw.Write(godina2.ToCharArray());
+
+                    bw.Write(CR); //13
+                    bw.Write(LF); //10
+                    bw.Flush();
+                    bw.Close();
+
+                    Process prRazvigorec = new Process();
+                    prRazvigorec.StartInfo.FileName = filePath + "\\Razvigorec.exe";
+                    prRazvigorec.Start();
+
+
+
+                    break;
+
+                default:
+                    MessageBox.Show(MultiLang.Lang.GetString("messCommandButton"), MultiLang.Lang.GetString("messInformation"),
+                     MessageBoxButtons.OK, MessageBoxIcon.Information);
+
+                    break;
+            }//end - switch
+        }
+
+        private int Sequenca(int seq)
+        {
+            seq = seq + 1;
+            if (seq > 127)
+                seq = 33;
+            return (seq);
+        }//function Sequenca
+
+        public bool IsLicenced
+        {
+            get { return m_IsLicenced; }
+            set { m_IsLicenced = value; }
+        }
+    }//end - public class CSkratenFinanskiIzvestaj
+}

@@ -1,0 +1,9 @@
+namespace Accounting
+{
+    #region ##### IzleznaFakturaEventHandler classes #####
+
+    public delegate void EscapeFromIzleznaFakturaEventHandler(object source, EscapeFromIzleznaFakturaEventArgs arg);
+	public delegate void ClosePnlEventHandler(object sender, ClosePnlEventArgs arg);
+
+	#endregion #####
+}

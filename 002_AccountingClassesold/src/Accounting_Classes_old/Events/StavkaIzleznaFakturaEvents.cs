@@ -1,0 +1,11 @@
+namespace Accounting
+{
+	#region ##### StavkaFakturaEventHandler classes #####
+
+	public delegate void ButtonsFakturaEventHandler(object source, ButtonsFakturaEventArgs arg);
+	public delegate void SendStavkaEventHandler(object sender, SendStavkaEventArgs arg);
+	public delegate void SendCurrentOperationEventHandler(object source, SendCurrentOperationEventArgs arg); 
+
+	#endregion ####
+
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace evveVio.Maloprodazba.Prodazba
+{
+    public class ExitFromProdazbaEventArgs : EventArgs
+    {
+        public ExitFromProdazbaEventArgs()
+        {
+        }
+    }
+}
