@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using ObjectX.LicenseManager;
 using ObjectX.IServices;
+using MultiLang = ObjectX.IServices.MultiLang;
 
 namespace evveVio.Fiskalizacija
 {
