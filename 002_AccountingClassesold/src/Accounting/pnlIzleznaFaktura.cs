@@ -19,21 +19,22 @@ using ObjectValuta;
 using ObjectIzleznaFaktura;
 using evveVio.IzlezniFakturi;
 using Microsoft.Office.Tools.Excel;
-using ZalmeDor.Services.LicenseManager.Common;
+using ObjectX.Services.LicenseManager.Common;
 
-using ZalmeDor.Services.Help;
-using ZalmeDor.Services.Security;
-using ZalmeDor.Controls;
-using ZalmeDor.Services;
-using ZalmeDor.IServices.Security;
-using ZalmeDor.ServicesEntities;
-using ZalmeDor.Services.Search;
-using ZalmeDor.Services.Search.Common;
+using ObjectX.Services.Help;
+using ObjectX.Services.Security;
+using ObjectX.Controls;
+using ObjectX.Services;
+using ObjectX.IServices.Security;
+using ObjectX.ServicesEntities;
+using ObjectX.Services.Search;
+using ObjectX.Services.Search.Common;
 
-using ZalmeDor.IServices;
-using ZalmeDor.IServices.Help;
-using ZalmeDor.IServices.MultiLang;
-using ZalmeDor.IServices.Shortcuts;
+using ObjectX.IServices;
+using ObjectX.IServices.Help;
+using ObjectX.IServices.MultiLang;
+using MultiLang = ObjectX.IServices.MultiLang;
+using ObjectX.IServices.Shortcuts;
 
 namespace Accounting
 {
@@ -217,7 +218,7 @@ namespace Accounting
             ConfigStatus();
             LoadirajDecimalniMesta();
             lblDeponentnaBanka.Visible = false;
-            m_DocumentStatus = DocumentStatus.SaveDocumentStatus;
+            m_DocumentStatus = DocumentStatus.dsDefault;
             GrpButtonFunction();
 
             m_collIzlezFakturi = new CCollIzlezniFakturi();
@@ -291,7 +292,7 @@ namespace Accounting
 
             m_slobodenVnes = SV;
 
-            m_DocumentStatus = DocumentStatus.SaveDocumentStatus;
+            m_DocumentStatus = DocumentStatus.dsDefault;
             GrpButtonFunction();
 
             m_collIzlezFakturi = new CCollIzlezniFakturi();

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Accounting;
 using evveVio.Common;
 using OTypes;
-using MultiLang = ZalmeDor.IServices.MultiLang;
+using MultiLang = ObjectX.IServices.MultiLang;
 
 namespace evveVio
 {

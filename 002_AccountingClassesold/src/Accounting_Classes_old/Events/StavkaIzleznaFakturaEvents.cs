@@ -2,7 +2,6 @@ namespace Accounting
 {
 	#region ##### StavkaFakturaEventHandler classes #####
 
-	public delegate void ButtonsFakturaEventHandler(object source, ButtonsFakturaEventArgs arg);
 	public delegate void SendStavkaEventHandler(object sender, SendStavkaEventArgs arg);
 	public delegate void SendCurrentOperationEventHandler(object source, SendCurrentOperationEventArgs arg); 
 

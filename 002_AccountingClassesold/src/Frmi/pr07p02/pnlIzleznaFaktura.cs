@@ -374,7 +374,7 @@ namespace Accounting
 			this.m_grpButtonsIzleznaFaktura.Location = new System.Drawing.Point(237, 576);
 			this.m_grpButtonsIzleznaFaktura.Name = "m_grpButtonsIzleznaFaktura";
 			this.m_grpButtonsIzleznaFaktura.Size = new System.Drawing.Size(563, 24);
-			this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.None;
+			this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsDefault;
 			this.m_grpButtonsIzleznaFaktura.TabIndex = 1;
 			m_grpButtonsIzleznaFaktura.btnFakturaEvent +=new ButtonsFakturaEventHandler(m_grpButtonsIzleznaFaktura_btnFakturaEvent);
 			m_grpButtonsIzleznaFaktura.EscFromButton +=new EscFromButtonsEventHandler(m_grpButtonsIzleznaFaktura_EscFromButton);
@@ -580,7 +580,7 @@ namespace Accounting
 		{
 			m_firmaSifra = false;
 			m_posrednikSifra = false;
-			this.CurrentOperation(this, new SendCurrentOperationEventArgs(" - ("  + Lang.GetString("nova") + ")"));
+			this.SendCurrentOperation(this, new SendCurrentOperationEventArgs(" - ("  + Lang.GetString("nova") + ")"));
 
 			m_IzleznaFaktura = new CIzleznaFaktura();
 			m_IzleznaFaktura.PraznaFaktura();
@@ -588,8 +588,8 @@ namespace Accounting
 			CTipNaDokument nalogEkstenzija = Find_TipDokument("009".Trim());
 			float ekstenzija = 1 + Convert.ToSingle(nalogEkstenzija.NalogEkstenzija / 100f);
 			this.lblNalog.Text = Convert.ToString(Math.Sign(ekstenzija)) + "/" + Convert.ToString(Math.Round((ekstenzija - Math.Sign(ekstenzija))*100));
-			m_DocumentStatus = DocumentStatus.New;
-			this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.New;
+			m_DocumentStatus = DocumentStatus.dsNov;
+			this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsNov;
 			this.txtBrojFaktura.Enabled = false;
 			this.txtZiroSmetkaID.Text = FindAktivnaZiroSmetka();
 			this.txtNacinNaPlacanje.Text = FindDefaultPlacanje();
@@ -618,14 +618,14 @@ namespace Accounting
 			this.pnlListViewButton.Enabled = false;
 			this.grpBoxListView.BackColor = System.Drawing.Color.FromArgb(clrLgtR,clrLgtG,clrLgtB);
 			
-			m_grpButtonsIzleznaFaktura.Status = DocumentStatus.Generalii;
+			m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsEditGeneral;
 			this.txtFirmaSifra.Focus();
 			this.BackColor = System.Drawing.Color.FromArgb(clrLgtR,clrLgtG,clrLgtB);
 			m_grpHeaderFaktura.BackColor = System.Drawing.Color.FromArgb(clrDrkR,clrDrkG,clrDrkB);
 			m_grpFooterFaktura.BackColor   = System.Drawing.Color.FromArgb(clrDrkR,clrDrkG,clrDrkB);
 			if(m_snimenaFaktura)
 			{
-				this.CurrentOperation(this, new SendCurrentOperationEventArgs(" - ("  + Lang.GetString("fakturaKorekcija") + ")"));
+				this.SendCurrentOperation(this, new SendCurrentOperationEventArgs(" - ("  + Lang.GetString("fakturaKorekcija") + ")"));
 			}
 		}
 	}

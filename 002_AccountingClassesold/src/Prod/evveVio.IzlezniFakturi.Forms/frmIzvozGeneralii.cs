@@ -3,9 +3,9 @@ using System.Windows.Forms;
 using System.Data;
 using Accounting;
 using evveVio.Base;
-using ZalmeDor.IServices;
-using ZalmeDor.Services;
-using ZalmeDor.Core;
+using ObjectX.IServices;
+using ObjectX.Services;
+using ObjectX.Core;
 using evveVio.Common;
 
 namespace evveVio.IzlezniFakturi

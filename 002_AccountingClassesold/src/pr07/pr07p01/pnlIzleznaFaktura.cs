@@ -3,8 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Authentication.Services.Project.VerificationProject;
-using ZalmeDor.IServices.MultiLang;
-using ZalmeDor.Services.DebugConfig;
+using ObjectX.IServices.MultiLang;
+using ObjectX.Services.DebugConfig;
 using evveVio;
 using evveVio.Base;
 using evveVio.Base.Verification;
@@ -31,7 +31,7 @@ namespace Accounting
 
 						if(_najdeFaktura.Successful == false)
 						{
-							MessageBox.Show(ZalmeDor.IServices.MultiLang.Lang.GetString("messDBaseProblem"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+							MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("messDBaseProblem"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							this.txtBrojFaktura.Focus();
 						}
 						else
@@ -44,13 +44,13 @@ namespace Accounting
 								{
 									if(this.m_IzleznaFaktura.TipNaIzleznaFaktura != 3)
 									{
-										MessageBox.Show(ZalmeDor.IServices.MultiLang.Lang.GetString("fakturaDrugoMesto"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+										MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("fakturaDrugoMesto"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 										this.txtBrojFaktura.Text = "";
 									}
 									else
 									{
-										MessageBox.Show("fakBrojPostoi",ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
-										SendNewEvent(this, new SendCurrentOperationEventArgs(" - (" + ZalmeDor.IServices.MultiLang.Lang.GetString("snimena") + ")"));
+										MessageBox.Show("fakBrojPostoi",ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+										SendCurrentOperation(this, new SendCurrentOperationEventArgs(" - (" + ObjectX.IServices.MultiLang.Lang.GetString("snimena") + ")"));
 										
 										this.txtBrojFaktura.Enabled = false;
 										this.m_StavkiVoFaktura = m_collIzlezFakturi.FindStavkiSV(this.m_IzleznaFaktura.DocumentID);
@@ -73,14 +73,14 @@ namespace Accounting
 										string _fiskalenStatus = _fiskal.VratiFiskalenStatusFaktura(this.m_IzleznaFaktura.DocumentID);
 										if(_fiskalenStatus == "Fiskalizirana")
 										{
-											this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.IzleznaFakturaVoOstatok;
+											this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsFiskaliziraj;
 										}
 										else if(_fiskalenStatus == "Stornirana")
 										{
-											this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.IzleznaFakturaStornirana;
+											this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsEditPrint;
 										}
 										else
-											this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.IzleznaFakturaOtvorena;
+											this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsTempSaveAndFiscal;
 										this.m_grpFaktura.Enabled = true;
 										this.m_grpButtonsIzleznaFaktura.Focus();
 									}
@@ -89,13 +89,13 @@ namespace Accounting
 								{
 									if(this.m_IzleznaFaktura.TipNaIzleznaFaktura != 1)
 									{
-										MessageBox.Show(ZalmeDor.IServices.MultiLang.Lang.GetString("fakturaDrugoMesto"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+										MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("fakturaDrugoMesto"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 										this.txtBrojFaktura.Text = "";
 									}
 									else
 									{
-										MessageBox.Show("fakBrojPostoi",ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
-										SendNewEvent(this, new SendCurrentOperationEventArgs(" - (" + ZalmeDor.IServices.MultiLang.Lang.GetString("snimena") + ")"));
+										MessageBox.Show("fakBrojPostoi",ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+										SendCurrentOperation(this, new SendCurrentOperationEventArgs(" - (" + ObjectX.IServices.MultiLang.Lang.GetString("snimena") + ")"));
 
 										this.txtBrojFaktura.Enabled = false;
 										this.m_StavkiVoFaktura = m_collIzlezFakturi.FindStavki(this.m_IzleznaFaktura.DocumentID);
@@ -122,14 +122,14 @@ namespace Accounting
 										string _fiskalenStatus = _fiskal.VratiFiskalenStatusFaktura(this.m_IzleznaFaktura.DocumentID);
 										if(_fiskalenStatus == "Fiskalizirana")
 										{
-											this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.IzleznaFakturaVoOstatok;
+											this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsFiskaliziraj;
 										}
 										else if(_fiskalenStatus == "Stornirana")
 										{
-											this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.IzleznaFakturaStornirana;
+											this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsEditPrint;
 										}
 										else
-											this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.IzleznaFakturaOtvorena;
+											this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsTempSaveAndFiscal;
 										this.m_grpFaktura.Enabled = true;
 										this.m_grpButtonsIzleznaFaktura.Focus();
 									}
@@ -137,9 +137,9 @@ namespace Accounting
 							}
 							else
 							{
-								string _postoi = ZalmeDor.IServices.MultiLang.Lang.GetString("fakBrojNePostoi");
-								string _nov = ZalmeDor.IServices.MultiLang.Lang.GetString("newIzleznaFakturaFaktura");
-								MessageBox.Show(_postoi + " " + _nov,ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+								string _postoi = ObjectX.IServices.MultiLang.Lang.GetString("fakBrojNePostoi");
+								string _nov = ObjectX.IServices.MultiLang.Lang.GetString("newIzleznaFakturaFaktura");
+								MessageBox.Show(_postoi + " " + _nov,ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 								NovaIzleznaFaktura();
 							}
 						}
@@ -152,7 +152,7 @@ namespace Accounting
 				case (char)27:
 					fakturaExcel.Dispose();
 					fakturaExcel = null;
-					DisposeFakturaWS(this, null);
+					EscapeFromIzleznafaktura(this, null);
 					break;
 			}
 		}
@@ -193,7 +193,7 @@ namespace Accounting
 							}
 							else
 							{
-								MessageBox.Show(ZalmeDor.IServices.MultiLang.Lang.GetString("nePostoiKomitent"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+								MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("nePostoiKomitent"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 								this.txtFirmaSifra.Focus();
 							}
 						}
@@ -249,7 +249,7 @@ namespace Accounting
 							}
 							else
 							{
-								MessageBox.Show(ZalmeDor.IServices.MultiLang.Lang.GetString("nePostoiPosrednik"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+								MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("nePostoiPosrednik"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 								this.txtPosrednik.Focus();
 							}
 						}
@@ -286,7 +286,7 @@ namespace Accounting
 					}
 					catch(Exception)
 					{
-						MessageBox.Show(ZalmeDor.IServices.MultiLang.Lang.GetString("wrongDateFormat"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+						MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("wrongDateFormat"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						this.txtDatum.Focus();
 					}
 					break;
@@ -307,7 +307,7 @@ namespace Accounting
 						DateTime _datumDDO = Convert.ToDateTime(this.txtDatumNaDDO.Text.Trim());
 						if(_datum > _datumDDO)
 						{
-							MessageBox.Show(ZalmeDor.IServices.MultiLang.Lang.GetString("wrongDatumDatuDDO"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+							MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("wrongDatumDatuDDO"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							this.txtDatumNaDDO.Focus();
 							this.txtDatumNaDDO.SelectAll();
 						}
@@ -318,7 +318,7 @@ namespace Accounting
 					}
 					catch(Exception)
 					{
-						MessageBox.Show(ZalmeDor.IServices.MultiLang.Lang.GetString("wrongDateFormat"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+						MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("wrongDateFormat"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						this.txtDatumNaDDO.Focus();
 					}
 					break;
@@ -345,7 +345,7 @@ namespace Accounting
 							CSuccesfullNajde _najdiPlakanje = _vratiPlakanje.FindPlacanje((this.txtNacinNaPlacanje.Text +"  ").Substring(0,2));
 							if(!_najdiPlakanje.Successful)
 							{
-								MessageBox.Show(ZalmeDor.IServices.MultiLang.Lang.GetString("messDBaseProblem"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+								MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("messDBaseProblem"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 								this.txtNacinNaPlacanje.Focus();
 							}
 							else
@@ -357,7 +357,7 @@ namespace Accounting
 								}
 								else
 								{
-									MessageBox.Show(ZalmeDor.IServices.MultiLang.Lang.GetString("noNacinPlacanje"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+									MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("noNacinPlacanje"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 									this.txtNacinNaPlacanje.Focus();
 									this.txtNacinNaPlacanje.SelectAll();
 								}
@@ -378,7 +378,7 @@ namespace Accounting
 				case '\r':
 					if(this.txtZiroSmetkaID.Text == "")
 					{
-						MessageBox.Show("noInsertZiroSmetka",ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+						MessageBox.Show("noInsertZiroSmetka",ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						this.txtZiroSmetkaID.Focus();
 					}
 					else
@@ -393,7 +393,7 @@ namespace Accounting
 						}
 						else
 						{
-							MessageBox.Show("noZiroSmetka",ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+							MessageBox.Show("noZiroSmetka",ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							this.txtZiroSmetkaID.Focus();
 							this.txtZiroSmetkaID.SelectAll();
 						}
@@ -508,7 +508,7 @@ namespace Accounting
 							CSuccesfullNajde _najdiLice = _check.FindLice((this.txtFakturantSifra.Text +"  ").Substring(0,2));
 							if(!_najdiLice.Successful)
 							{
-								MessageBox.Show(ZalmeDor.IServices.MultiLang.Lang.GetString("messDBaseProblem"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+								MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("messDBaseProblem"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 								this.txtFakturantSifra.Focus();
 							}
 							else
@@ -520,7 +520,7 @@ namespace Accounting
 								}
 								else
 								{
-									MessageBox.Show(ZalmeDor.IServices.MultiLang.Lang.GetString("nePostoiLice"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+									MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("nePostoiLice"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 									this.txtFakturantSifra.Focus();
 									this.txtFakturantSifra.SelectAll();
 								}
@@ -590,7 +590,7 @@ namespace Accounting
 						}
 						else
 						{
-							MessageBox.Show(ZalmeDor.IServices.MultiLang.Lang.GetString("noValuta"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+							MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("noValuta"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							this.txtValuta.Focus();
 							this.txtValuta.SelectAll();
 						}
@@ -762,7 +762,7 @@ namespace Accounting
 			this.m_lstStavki.Enabled = false;
 			this.grpBoxListView.BackColor = System.Drawing.Color.FromArgb(clrLgtR,clrLgtG,clrLgtB);
 			this.pnlListViewButton.Enabled = false;
-			this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.IzleznaFakturaSnimena;
+			this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsNovOpen;
 			this.BackColor = System.Drawing.Color.FromArgb(clrDrkR,clrDrkG,clrDrkB);
 		}
 		

@@ -4,7 +4,7 @@ namespace Accounting
 	using System.Windows.Forms;
 	using System.Drawing;
 	using System.Data;
-	using ZalmeDor.Services;
+	using ObjectX.Services;
 	using evveVio.Base;
 
 	public class grpButtonsIzleznaFaktura : System.Windows.Forms.UserControl
@@ -63,7 +63,7 @@ namespace Accounting
 			m_btnNova.GotFocus += new EventHandler(m_btnNova_GotFocus);
 			m_btnNova.LostFocus += new EventHandler(m_btnNova_LostFocus);
 
-			evveVio.Base.IConfigFunction iConfigFunctions = (evveVio.Base.IConfigFunction)((ZalmeDor.Core.Services.ServiceManager)ZalmeDor.Services.oXServices.Services).GetService(typeof(evveVio.Base.IConfigFunction));
+			evveVio.Base.IConfigFunction iConfigFunctions = (evveVio.Base.IConfigFunction)((ObjectX.Core.Services.ServiceManager)ObjectX.Services.oXServices.Services).GetService(typeof(evveVio.Base.IConfigFunction));
 			if(iConfigFunctions == null)
 				throw new Exception("iConfigFunctions");
 
@@ -273,14 +273,14 @@ namespace Accounting
 
 		private void LoadControlLanguage()
 		{
-			this.m_btnGeneralii.Text  = ZalmeDor.IServices.MultiLang.Lang.GetString("btnGeneralii");
-			this.m_btnSaveGeneral.Text  = ZalmeDor.IServices.MultiLang.Lang.GetString("btnSnimi");
-			this.m_btnStavki.Text = ZalmeDor.IServices.MultiLang.Lang.GetString("Stavki");
-			this.m_btnSnimi.Text = ZalmeDor.IServices.MultiLang.Lang.GetString("btnSnimi");
-			this.m_btnPecati.Text  = ZalmeDor.IServices.MultiLang.Lang.GetString("btnPecati");
-			this.m_btnFiskaliziraj.Text  = ZalmeDor.IServices.MultiLang.Lang.GetString("Fiscalizacija").Substring(0,6);
-			this.m_btnStorno.Text  = ZalmeDor.IServices.MultiLang.Lang.GetString("btnStorno");
-			this.m_btnNova.Text  = ZalmeDor.IServices.MultiLang.Lang.GetString("nova");
+			this.m_btnGeneralii.Text  = ObjectX.IServices.MultiLang.Lang.GetString("btnGeneralii");
+			this.m_btnSaveGeneral.Text  = ObjectX.IServices.MultiLang.Lang.GetString("btnSnimi");
+			this.m_btnStavki.Text = ObjectX.IServices.MultiLang.Lang.GetString("Stavki");
+			this.m_btnSnimi.Text = ObjectX.IServices.MultiLang.Lang.GetString("btnSnimi");
+			this.m_btnPecati.Text  = ObjectX.IServices.MultiLang.Lang.GetString("btnPecati");
+			this.m_btnFiskaliziraj.Text  = ObjectX.IServices.MultiLang.Lang.GetString("Fiscalizacija").Substring(0,6);
+			this.m_btnStorno.Text  = ObjectX.IServices.MultiLang.Lang.GetString("btnStorno");
+			this.m_btnNova.Text  = ObjectX.IServices.MultiLang.Lang.GetString("nova");
 		}
 
 		private void StatusConfig()

@@ -53,7 +53,7 @@ namespace Accounting
                 this.m_grpHeaderFaktura.Enabled = false;
                 this.m_grpFooterFaktura.Enabled = false;
 
-                this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.Changed;
+                this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsEditGeneralOpen;
                 
                 this.BackColor = Color.FromArgb(clrDrkR, clrDrkG, clrDrkB);
                 m_grpHeaderFaktura.BackColor = Color.FromArgb(clrLgtR, clrLgtG, clrLgtB);
@@ -82,7 +82,7 @@ namespace Accounting
             m_grpHeaderFaktura.Enabled = false;
             m_grpFooterFaktura.Enabled = false;
 
-            m_grpButtonsIzleznaFaktura.Status = DocumentStatus.Canceled;
+            m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsNov;
         }
 
         private void PresmetajJaFakturata()
@@ -265,13 +265,13 @@ namespace Accounting
             pnlListViewButton.Enabled = true;
 
             grpBoxListView.BackColor = Color.FromArgb(clrDrkR, clrDrkG, clrDrkB);
-            this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.Active;
+            this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsNovOpen;
             
             this.BackColor = Color.FromArgb(clrLgtR, clrLgtG, clrLgtB);
 
             if (m_snimenaFaktura)
             {
-                this.i(this, new SendCurrentOperationEventArgs(" - (" + Lang.GetString("fakturaKorekcija") + ")"));
+                this.SendCurrentOperation(this, new SendCurrentOperationEventArgs(" - (" + Lang.GetString("fakturaKorekcija") + ")"));
             }
 
             if (m_lstStavki.Items.Count == 0)
@@ -344,17 +344,17 @@ namespace Accounting
                 float nalogGotovinskiPromet = 1 + System.Convert.ToSingle(Tip.NalogEkstenzija / 100f);
                 lblNalog.Text = System.Convert.ToString(System.Math.Sign(nalogGotovinskiPromet)) + "/" + System.Convert.ToString(System.Math.Round((nalogGotovinskiPromet - System.Math.Sign(nalogGotovinskiPromet)) * 100));
 
-                m_grpButtonsIzleznaFaktura.Status = DocumentStatus.Canceled;
+                m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsNov;
             }
             else
             {
                 if (m_snimenaFaktura)
                 {
-                    m_grpButtonsIzleznaFaktura.Status = DocumentStatus.Active;
+                    m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsNovOpen;
                 }
                 else
                 {
-                    m_grpButtonsIzleznaFaktura.Status = DocumentStatus.Changed;
+                    m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsEditGeneralOpen;
                 }
             }
 
@@ -440,8 +440,8 @@ namespace Accounting
                     dan.DodeliBroj(Numeracija, newLastNumber, newDocumentID);
                 }
 
-                this.i(this, new SendCurrentOperationEventArgs(" - (" + Lang.GetString("snimena") + ")"));
-                m_grpButtonsIzleznaFaktura.Status = DocumentStatus.Saved;
+                this.SendCurrentOperation(this, new SendCurrentOperationEventArgs(" - (" + Lang.GetString("snimena") + ")"));
+                m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsTempSaveAndFiscal;
                 m_snimenaFaktura = true;
 
                 ExportToExcel();
@@ -588,7 +588,7 @@ namespace Accounting
                 }
 
                 StatusFiskalenNaFaktura("Fiskalizirana", m_IzleznaFaktura.DocumentID);
-                this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.Fiscalized;
+                this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsFiskaliziraj;
             }
         }
 
@@ -690,7 +690,7 @@ namespace Accounting
                     }
                     
                     StatusFiskalenNaFaktura("Stornirana", m_IzleznaFaktura.DocumentID);
-                    this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.FiscalCanceled;
+                    this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsEditPrint;
                 }
             }
             catch (Exception)

@@ -6,10 +6,11 @@ using System.Data;
 using evveVio.Common;
 using evveVio.Controls;
 using evveVio.SQLConnection;
-using ZalmeDor;
-using ZalmeDor.Core;
-using ZalmeDor.IServices;
-using ZalmeDor.IServices.MultiLang;
+using ObjectX;
+using ObjectX.Core;
+using ObjectX.IServices;
+using ObjectX.IServices.MultiLang;
+using MultiLang = ObjectX.IServices.MultiLang;
 
 namespace Accounting
 {
@@ -19,7 +20,7 @@ namespace Accounting
 		{
 			fakturaExcel.Dispose();
 			fakturaExcel = null;
-			h.Invoke(this, null);
+			EscapeFromIzleznafaktura.Invoke(this, null);
 		}
 
 		#region Events
@@ -146,7 +147,7 @@ namespace Accounting
 						this.txtBrojFaktura.Text = arg.Faktura.Trim();
 						this.txtBrojFaktura.Enabled = false;
 
-						i.Invoke(this, new SendCurrentOperationEventArgs(" - (" + MultiLang.Lang.GetString("snimena") + ")"));
+						SendCurrentOperation.Invoke(this, new SendCurrentOperationEventArgs(" - (" + MultiLang.Lang.GetString("snimena") + ")"));
 						this.m_snimeniGeneralii = true;
 						this.m_snimenaFaktura = true;
 						this.ObjectToControl();
@@ -169,16 +170,16 @@ namespace Accounting
 
 						if( status == "Fiskalizirana")
 						{
-							this.m_grpButtonsIzleznaFaktura.Status =  DocumentStatus.Fiskalizirana;
+							this.m_grpButtonsIzleznaFaktura.Status =  DocumentStatus.dsFiskaliziraj;
 						}
 						else
 						{
 							if ( status == "Stornirana")
 							{
-								this.m_grpButtonsIzleznaFaktura.Status =  DocumentStatus.Stornirana;
+								this.m_grpButtonsIzleznaFaktura.Status =  DocumentStatus.dsEditPrint;
 							}
 							else
-								this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.Post;
+								this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsTempSaveAndFiscal;
 						}
 						
 						this.m_grpFaktura.Enabled = true;
@@ -200,7 +201,7 @@ namespace Accounting
 						this.txtBrojFaktura.Text = arg.Faktura.Trim();
 						this.txtBrojFaktura.Enabled = false;
 
-						i.Invoke(this, new SendCurrentOperationEventArgs(" - (" + MultiLang.Lang.GetString("snimena") + ")"));
+						SendCurrentOperation.Invoke(this, new SendCurrentOperationEventArgs(" - (" + MultiLang.Lang.GetString("snimena") + ")"));
 						this.m_snimeniGeneralii = true;
 						this.m_snimenaFaktura = true;
 						this.ObjectToControl();
@@ -228,16 +229,16 @@ namespace Accounting
 
 						if( status == "Fiskalizirana")
 						{
-							this.m_grpButtonsIzleznaFaktura.Status =  DocumentStatus.Fiskalizirana;
+							this.m_grpButtonsIzleznaFaktura.Status =  DocumentStatus.dsFiskaliziraj;
 						}
 						else
 						{
 							if ( status == "Stornirana")
 							{
-								this.m_grpButtonsIzleznaFaktura.Status =  DocumentStatus.Stornirana;
+								this.m_grpButtonsIzleznaFaktura.Status =  DocumentStatus.dsEditPrint;
 							}
 							else
-								this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.Post;
+								this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsTempSaveAndFiscal;
 						}
 						
 						this.m_grpFaktura.Enabled = true;
@@ -391,7 +392,7 @@ namespace Accounting
 
 		private void m_grpButtonsIzleznaFaktura_btnFakturaEvent(object source, ButtonsFakturaEventArgs arg)
 		{
-			switch (arg.Name + arg.Action)
+			switch (arg.Name + "_Click")
 			{					
 				case "Generalii_Click":
 					this.GeneraliiNaFaktura();
@@ -421,7 +422,7 @@ namespace Accounting
 		{       
 			this.m_grpHeaderFaktura.Enabled = false;
 			this.m_grpFooterFaktura.Enabled = false;
-			this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.None;
+			this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsDefault;
 
 			this.BackColor					= Color.FromArgb(clrDrkR, clrDrkG, clrDrkB);
 			this.m_grpHeaderFaktura.BackColor = Color.FromArgb(clrLgtR, clrLgtG, clrLgtB);
@@ -431,7 +432,7 @@ namespace Accounting
 			{
 				this.m_IzleznaFaktura.PraznaFaktura();
 				this.ObjectToControl();
-				i.Invoke(this, new SendCurrentOperationEventArgs(" - (" + MultiLang.Lang.GetString("nova") + ")"));
+				SendCurrentOperation.Invoke(this, new SendCurrentOperationEventArgs(" - (" + MultiLang.Lang.GetString("nova") + ")"));
 			}
 		}
 
@@ -454,7 +455,7 @@ namespace Accounting
 		{
 			this.m_grpFaktura.Enabled = true;
 
-			this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.New;
+			this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsNov;
 			txtBrojFaktura.Enabled = true;
 			txtBrojFaktura.Focus();
 			m_IzleznaFaktura.PraznaFaktura();
@@ -463,7 +464,7 @@ namespace Accounting
 			float nalog = 1 + System.Convert.ToSingle((float)cp.NalogEkstenzija/ (float)100);
 			this.lblNalog.Text = System.Convert.ToString(Math.Sign(nalog)) + "/" + System.Convert.ToString(Math.Round((double)((nalog - Math.Sign(nalog))*100f)));
 			txtBrojFaktura.Text = "";
-			this.i.Invoke(this, new SendCurrentOperationEventArgs(" - (" + MultiLang.Lang.GetString("nova") + ")"));
+			this.SendCurrentOperation.Invoke(this, new SendCurrentOperationEventArgs(" - (" + MultiLang.Lang.GetString("nova") + ")"));
 		}
 
 		private void m_frmIzlez_IzlezOdFaktura(object source, IzlezOdFakturaEventArgs arg)
