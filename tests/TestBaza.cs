@@ -3,6 +3,9 @@ using System.IO;
 using System.Threading;
 using evveVio.SQLConnection;
 
+// The program has one database (CSQLKonekcija is static): the tests run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Smetkovodstvo.Tests
 {
 	/// <summary>

@@ -43,6 +43,7 @@ namespace evveVio.Fiskalizacija
 
 		public void PromenaNaDatum()
 		{
+			NewStreamWriter("\\pf500.in");
 			string modData = "";
 			sw.WriteLine(modData);
 			sw.Flush();
