@@ -2,6 +2,10 @@ using System;
 using System.IO;
 using System.Threading;
 using evveVio.SQLConnection;
+using Xunit;
+
+// The database path is one setting of the program: the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Smetkovodstvo.Tests
 {

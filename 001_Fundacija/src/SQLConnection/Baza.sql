@@ -11,6 +11,8 @@ INSERT INTO Konfiguracija VALUES ('CENA_DECIMALNI_MESTA', '2');
 INSERT INTO Konfiguracija VALUES ('KOLICINA_DECIMALNI_MESTA', '3');
 INSERT INTO Konfiguracija VALUES ('DOMASNA_VALUTA', 'ДЕН');
 INSERT INTO Konfiguracija VALUES ('DALI_DOMASNI_PROIZODI', 'D');
+INSERT INTO Konfiguracija VALUES ('LINEPRINTERPORT', 'pecatar.txt');
+INSERT INTO Konfiguracija VALUES ('BLAGODARNOST', 'Ви благодариме!');
 
 CREATE TABLE Korisnik (Ime TEXT, Adresa TEXT, Mesto TEXT, Telefon TEXT, Telefax TEXT, email TEXT, DanocenBroj TEXT);
 INSERT INTO Korisnik VALUES ('Трговско друштво Пример ДООЕЛ', 'ул. Македонија бр. 1', 'Скопје', '02/3100-100', '02/3100-101', 'info@primer.mk', '4030999123456');

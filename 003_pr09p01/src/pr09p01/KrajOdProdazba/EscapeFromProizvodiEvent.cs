@@ -9,6 +9,7 @@ namespace evveVio.Maloprodazba.Prodazba
 	public delegate void CloseVkupenIznosEventHandler(object sender, CloseVkupenIznosEventArgs arg);
 	public delegate void EscapeFromProizvodiEventHandler(object sender, EscapeFromProizvodiEventArgs arg);
     public delegate void ExitAppORNewProdazbaEventHandler(object sender, ExitAppORNewProdazbaEventArgs arg);
+	public delegate void NewProizvodEventHandler(object sender, NewProizvodEventArgs arg);
 
 	
 }

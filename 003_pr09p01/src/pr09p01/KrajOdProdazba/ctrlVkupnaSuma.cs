@@ -9,9 +9,9 @@ using System.Windows.Forms;
 using evveVio.Fiskalizacija;
 using Accounting;
 using evveVio.Base;
-using ZalmeDor.Services;
+using ObjectX.Services;
 using evveVio.Common;
-using ZalmeDor.IServices.MultiLang;
+using ObjectX.IServices.MultiLang;
 
 namespace evveVio.Maloprodazba.Prodazba
 {
@@ -78,7 +78,7 @@ namespace evveVio.Maloprodazba.Prodazba
 
         private void ConfigStatus()
         {
-            IConfigFunction cf = jalsaLio.Services.GetService(typeof(IConfigFunction)) as IConfigFunction;
+            IConfigFunction cf = oXServices.Services.GetService(typeof(IConfigFunction)) as IConfigFunction;
             if (cf == null)
                 throw new Exception("iConfigFunctions");
 
@@ -492,7 +492,7 @@ namespace evveVio.Maloprodazba.Prodazba
 
         private void btnPecati_Click(object sender, System.EventArgs e)
         {
-            if (ZalmeDor.LicenseManager.LicenseCheker.isLicense())
+            if (ObjectX.LicenseManager.LicenseCheker.isLicense())
             {
                 if (m_smetkaORfiscal)
                 {

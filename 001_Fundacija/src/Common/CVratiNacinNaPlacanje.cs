@@ -1,0 +1,16 @@
+using Accounting;
+
+namespace evveVio.Common
+{
+	/// <summary>
+	/// Nacinite na placanje od tabelata Placanje.
+	/// </summary>
+	public class CVratiNacinNaPlacanje
+	{
+		/// <summary>Sifrata na osnovniot nacin na placanje (Osnovno = 'D') vo Opis.</summary>
+		public CSuccesfullNajde FindDefaultPlacanje()
+		{
+			return CSuccesfullNajde.Najdi("SELECT Placanje FROM Placanje WHERE Osnovno = 'D'");
+		}
+	}
+}
