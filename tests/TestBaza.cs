@@ -7,9 +7,6 @@ using Xunit;
 // The database path is one setting of the program: the tests run one after another.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The program has one database (CSQLKonekcija is static): the tests run one after another.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Smetkovodstvo.Tests
 {
 	/// <summary>
