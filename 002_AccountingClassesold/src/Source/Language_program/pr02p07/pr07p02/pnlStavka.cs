@@ -5,21 +5,11 @@ using System.Windows.Forms;
 using ObjectX.Services;
 using ObjectX.IServices;
 using ObjectX.IServices.MultiLang;
-using ObjectX.Core.Serialization.XmlSerialization;
 using evveVio.Common;
 using evveVio.SQLConnection;
-using pr01p03;
-using pr01p04;
-using pr01p05;
-using pr01p06;
-using pr01p09;
-using pr02p01;
-using pr07p01;
-using pr07p02;
-using pr01p16.ObjectValuta;
 using System.Globalization;
 using evveVio.Base;
-using evveVio.Base.Help;
+using evveVio.Maloprodazba.Prodazba;
 
 namespace Accounting
 {
@@ -1507,7 +1497,7 @@ namespace Accounting
 			{
 				if (proizvod == null)
 				{
-					System.Windows.Forms.MessageBox.Show("NePostoiProizvod",Lang.GetString ("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+					System.Windows.Forms.MessageBox.Show(Lang.GetString ("NePostoiProizvod"),Lang.GetString ("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 					this.txtProizvodSifra.Focus();
 					ret = false;
 				}
@@ -1566,7 +1556,7 @@ namespace Accounting
 							}
 							else
 							{   
-								MessageBox.Show ("NePostoiProizvod",Lang.GetString ("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+								MessageBox.Show (Lang.GetString ("NePostoiProizvod"),Lang.GetString ("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 								this.txtProizvodSifra.Focus();
 								this.txtProizvodSifra.SelectAll ();
 							}
@@ -1758,7 +1748,7 @@ namespace Accounting
 					}
 					else
 					{
-						System.Windows.Forms.MessageBox.Show ("NePostoiProizvod",Lang.GetString ("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+						System.Windows.Forms.MessageBox.Show (Lang.GetString ("NePostoiProizvod"),Lang.GetString ("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						this.txtProizvodSifra.Focus();
 						this.txtProizvodSifra.SelectAll ();
 					}

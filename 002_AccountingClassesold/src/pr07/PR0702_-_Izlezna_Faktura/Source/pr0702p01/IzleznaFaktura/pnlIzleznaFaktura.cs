@@ -590,27 +590,4 @@ namespace Accounting
 
 		#endregion
 	}
-	public class EscapeFromIzleznaFakturaEventArgs : System.EventArgs
-	{
-		public EscapeFromIzleznaFakturaEventArgs()
-		{
-		}
-	}
-
-	public class SendCurrentOperationEventArgs : System.EventArgs
-	{
-		private string operation;
-		
-		public SendCurrentOperationEventArgs(
-			string op
-			)
-		{
-			this.operation = op;
-		}
-
-		public string Operation
-		{
-			get { return this.operation; }
-		}
-	}
 }
