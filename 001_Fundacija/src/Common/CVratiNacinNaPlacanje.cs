@@ -12,5 +12,11 @@ namespace evveVio.Common
 		{
 			return CSuccesfullNajde.Najdi("SELECT Placanje FROM Placanje WHERE Osnovno = 'D'");
 		}
+
+		/// <summary>Imeto na nacinot na placanje so sifrata vo Opis.</summary>
+		public CSuccesfullNajde FindPlacanje(string sifra)
+		{
+			return CSuccesfullNajde.Najdi("SELECT PlacanjeIme FROM Placanje WHERE Placanje = @p0", sifra.Trim());
+		}
 	}
 }

@@ -7,6 +7,7 @@ INSERT INTO Konfiguracija VALUES ('CENISODDV', 'D');
 INSERT INTO Konfiguracija VALUES ('POSREDNIKDANE', 'N');
 INSERT INTO Konfiguracija VALUES ('PRINTTIPFAKTURA', 'D');
 INSERT INTO Konfiguracija VALUES ('EXCEL_DANE', 'N');
+INSERT INTO Konfiguracija VALUES ('EXCEL_PATEKA', 'IzlezniFakturi.xml');
 INSERT INTO Konfiguracija VALUES ('CENA_DECIMALNI_MESTA', '2');
 INSERT INTO Konfiguracija VALUES ('KOLICINA_DECIMALNI_MESTA', '3');
 INSERT INTO Konfiguracija VALUES ('DOMASNA_VALUTA', 'ДЕН');
@@ -17,8 +18,8 @@ INSERT INTO Konfiguracija VALUES ('BLAGODARNOST', 'Ви благодариме!'
 CREATE TABLE Korisnik (Ime TEXT, Adresa TEXT, Mesto TEXT, Telefon TEXT, Telefax TEXT, email TEXT, DanocenBroj TEXT);
 INSERT INTO Korisnik VALUES ('Трговско друштво Пример ДООЕЛ', 'ул. Македонија бр. 1', 'Скопје', '02/3100-100', '02/3100-101', 'info@primer.mk', '4030999123456');
 
-CREATE TABLE TipNaDokument (Numeracija TEXT PRIMARY KEY, Ime TEXT, NalogEkstenzija INTEGER);
-INSERT INTO TipNaDokument VALUES ('009', 'Излезна фактура', 9);
+CREATE TABLE TipNaDokument (Numeracija TEXT PRIMARY KEY, Ime TEXT, NalogEkstenzija INTEGER, PosledenBroj INTEGER, PosledenDokumentID INTEGER);
+INSERT INTO TipNaDokument VALUES ('009', 'Излезна фактура', 9, 0, 0);
 
 CREATE TABLE Tarifa (Tarifa TEXT PRIMARY KEY, TarifaIme TEXT, Procent REAL, Aktivna TEXT);
 INSERT INTO Tarifa VALUES ('А', 'ДДВ 18%', 18, 'D');
@@ -50,3 +51,14 @@ INSERT INTO Lice VALUES ('01', 'Марија Петровска', 'D');
 CREATE TABLE Komintent (Sifra TEXT PRIMARY KEY, Ime TEXT, Adresa TEXT, Mesto TEXT, DanocenBroj TEXT);
 
 CREATE TABLE Proizvod (ProizvodSifra TEXT PRIMARY KEY, ProizvodIme TEXT, Edmerka TEXT, Tarifa TEXT, ProdaznaCena REAL, PlatenDanok TEXT, DomasenProizvod TEXT);
+
+CREATE TABLE IzleznaFaktura (DocumentID INTEGER PRIMARY KEY, Broj TEXT, TipNaIzleznaFaktura INTEGER, IspratnicaBroj TEXT, Nalog REAL,
+	FirmaSifra TEXT, FirmaIme TEXT, Posrednik TEXT, PosrednikIme TEXT, ZiroSmetkaID TEXT, ZiroSmetkaIme TEXT, DeponentnaBanka TEXT,
+	Datum TEXT, DatumNaDDO TEXT, RokNaPlacanje INTEGER, Placanje TEXT, RabatProcent REAL, Komentar TEXT,
+	ManipulativniTrosociSoDDV REAL, ManipulativniTrosociBezDDV REAL, TransportSoDDV REAL, TransportBezDDV REAL, FakturantID TEXT, FakturantIme TEXT, StokataJaPrimil TEXT, Direktor TEXT,
+	Valuta TEXT, Kurs REAL, Paleti INTEGER, Paketi INTEGER, BrutoKG REAL, NetoKG REAL);
+
+CREATE TABLE StavkaIzleznaFaktura (DocumentID INTEGER, RedenBroj INTEGER, ProizvodSifra TEXT, ProizvodIme TEXT, Edmerka TEXT,
+	Tarifa TEXT, TarifaProcent REAL, RabatProcent REAL, Kolicina REAL, ProdaznaCenaSoDDV REAL, ArtikalDDV TEXT, DomasenProizvod TEXT);
+
+CREATE TABLE FiskalenStatus (DocumentID INTEGER PRIMARY KEY, Datum TEXT, Status TEXT);

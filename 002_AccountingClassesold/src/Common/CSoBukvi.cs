@@ -1,0 +1,7 @@
+namespace evveVio.Common
+{
+	/// <summary>Iznos so bukvi; panelot za izlezni fakturi go drzi objektot.</summary>
+	public class CSoBukvi
+	{
+	}
+}
