@@ -5,36 +5,19 @@ using System.Globalization;
 using System.Collections;
 using System.Windows.Forms;
 using System.Data;
-using Excel = Microsoft.Office.Interop.Excel;
 
 using evveVio;
-using evveVio.Status;
-using evveVio.Help;
 using evveVio.Fiskalizacija;
 using evveVio.SQLConnection;
 using evveVio.Base;
 using evveVio.Common;
-using ObjectZiroSmetki;
-using ObjectValuta;
-using ObjectIzleznaFaktura;
 using evveVio.IzlezniFakturi;
-using Microsoft.Office.Tools.Excel;
-using ObjectX.Services.LicenseManager.Common;
 
-using ObjectX.Services.Help;
-using ObjectX.Services.Security;
-using ObjectX.Controls;
 using ObjectX.Services;
-using ObjectX.IServices.Security;
-using ObjectX.ServicesEntities;
-using ObjectX.Services.Search;
-using ObjectX.Services.Search.Common;
 
 using ObjectX.IServices;
-using ObjectX.IServices.Help;
 using ObjectX.IServices.MultiLang;
 using MultiLang = ObjectX.IServices.MultiLang;
-using ObjectX.IServices.Shortcuts;
 
 namespace Accounting
 {

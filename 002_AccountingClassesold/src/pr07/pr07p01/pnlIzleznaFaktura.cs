@@ -2,16 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Authentication.Services.Project.VerificationProject;
 using ObjectX.IServices.MultiLang;
-using ObjectX.Services.DebugConfig;
 using evveVio;
 using evveVio.Base;
-using evveVio.Base.Verification;
-using evveVio.Base.Code;
 using evveVio.Common;
-using evveVio.Documents;
-using pr07p01.IzlezniFakturi;
 
 namespace Accounting
 {
@@ -49,7 +43,7 @@ namespace Accounting
 									}
 									else
 									{
-										MessageBox.Show("fakBrojPostoi",ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+										MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("fakBrojPostoi"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 										SendCurrentOperation(this, new SendCurrentOperationEventArgs(" - (" + ObjectX.IServices.MultiLang.Lang.GetString("snimena") + ")"));
 										
 										this.txtBrojFaktura.Enabled = false;
@@ -94,7 +88,7 @@ namespace Accounting
 									}
 									else
 									{
-										MessageBox.Show("fakBrojPostoi",ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+										MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("fakBrojPostoi"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 										SendCurrentOperation(this, new SendCurrentOperationEventArgs(" - (" + ObjectX.IServices.MultiLang.Lang.GetString("snimena") + ")"));
 
 										this.txtBrojFaktura.Enabled = false;
@@ -378,7 +372,7 @@ namespace Accounting
 				case '\r':
 					if(this.txtZiroSmetkaID.Text == "")
 					{
-						MessageBox.Show("noInsertZiroSmetka",ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+						MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("noInsertZiroSmetka"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						this.txtZiroSmetkaID.Focus();
 					}
 					else
@@ -393,7 +387,7 @@ namespace Accounting
 						}
 						else
 						{
-							MessageBox.Show("noZiroSmetka",ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+							MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("noZiroSmetka"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							this.txtZiroSmetkaID.Focus();
 							this.txtZiroSmetkaID.SelectAll();
 						}

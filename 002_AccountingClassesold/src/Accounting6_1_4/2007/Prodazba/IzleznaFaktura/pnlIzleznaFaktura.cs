@@ -6,34 +6,16 @@ using System.Data;
 using System.Data.SqlClient;
 
 //Klasi za komunikacija so baza
-using evveVio.Master;
 //Klasi za komunikacija so baza
-using evveVio.Master.Reden_Br;
 using evveVio.Common;
 
-using pr01p01;
-using pr01p02;
-using pr01p03;
-using pr01p04;
-using pr01p05;
-using pr01p06;
-using pr01p07;
-using pr01p08;
-using pr01p09;
-using pr01p16;
-using pr01p16.ObjectValuta;
-using pr07p01.ObjectIzleznaFaktura;
-using pr01p09.ObjectZiroSmetki;
-using pr07p01;
 
-using ObjectX.Core.Data;
 using evveVio.Fiskalizacija;
 using evveVio.IzlezniFakturi;
 
 using evveVio;
 
 using ObjectX.IServices.MultiLang;
-using evveVio.Base.Excel;
 
 
 namespace Accounting
@@ -448,7 +430,7 @@ namespace Accounting
             }
             else
             {
-                MessageBox.Show("noSaveFaktura", Lang.GetString("messWarning"),
+                MessageBox.Show(Lang.GetString("noSaveFaktura"), Lang.GetString("messWarning"),
                                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }

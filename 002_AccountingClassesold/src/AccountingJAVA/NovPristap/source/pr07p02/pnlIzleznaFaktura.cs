@@ -138,7 +138,7 @@ namespace Accounting
             this.pnlListViewButton.Controls.Add(this.btnPromeniStavka);
             this.pnlListViewButton.Controls.Add(this.btnNovaStavka);
             this.pnlListViewButton.Enabled = false;
-            this.pnlListViewButton.Location = new System.Drawing.Point(505, 338);
+            this.pnlListViewButton.Location = new System.Drawing.Point(505, 314);
             this.pnlListViewButton.Name = "pnlListViewButton";
             this.pnlListViewButton.Size = new System.Drawing.Size(378, 24);
             this.pnlListViewButton.TabIndex = 10;
@@ -475,7 +475,7 @@ namespace Accounting
             this.m_lstStavki.Location = new System.Drawing.Point(5, 108);
             this.m_lstStavki.MultiSelect = false;
             this.m_lstStavki.Name = "m_lstStavki";
-            this.m_lstStavki.Size = new System.Drawing.Size(880, 228);
+            this.m_lstStavki.Size = new System.Drawing.Size(880, 204);
             this.m_lstStavki.TabIndex = 0;
             this.m_lstStavki.UseCompatibleStateImageBehavior = false;
             this.m_lstStavki.View = System.Windows.Forms.View.Details;
@@ -564,10 +564,14 @@ namespace Accounting
             this.m_grpFooterFaktura.Controls.Add(this.lblFakturant);
             this.m_grpFooterFaktura.Controls.Add(this.lblProcent);
             this.m_grpFooterFaktura.Controls.Add(this.lblManipulativniTrosoci);
+            this.m_grpFooterFaktura.Controls.Add(this.lblZiroSmetkaFix);
+            this.m_grpFooterFaktura.Controls.Add(this.txtZiroSmetkaID);
+            this.m_grpFooterFaktura.Controls.Add(this.lblZiroSmetka);
+            this.m_grpFooterFaktura.Controls.Add(this.lblDeponentnaBanka);
             this.m_grpFooterFaktura.Enabled = false;
-            this.m_grpFooterFaktura.Location = new System.Drawing.Point(5, 370);
+            this.m_grpFooterFaktura.Location = new System.Drawing.Point(5, 346);
             this.m_grpFooterFaktura.Name = "m_grpFooterFaktura";
-            this.m_grpFooterFaktura.Size = new System.Drawing.Size(880, 195);
+            this.m_grpFooterFaktura.Size = new System.Drawing.Size(880, 219);
             this.m_grpFooterFaktura.TabIndex = 3;
             this.m_grpFooterFaktura.TabStop = false;
             // 
@@ -984,7 +988,7 @@ namespace Accounting
             this.grpBoxListView.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(230)))), ((int)(((byte)(230)))), ((int)(((byte)(210)))));
             this.grpBoxListView.Location = new System.Drawing.Point(5, 107);
             this.grpBoxListView.Name = "grpBoxListView";
-            this.grpBoxListView.Size = new System.Drawing.Size(880, 260);
+            this.grpBoxListView.Size = new System.Drawing.Size(880, 236);
             this.grpBoxListView.TabIndex = 11;
             this.grpBoxListView.TabStop = false;
             // 
@@ -1024,7 +1028,7 @@ namespace Accounting
             // 
             this.lblDeponentnaBanka.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblDeponentnaBanka.Font = new System.Drawing.Font("Verdana", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.lblDeponentnaBanka.Location = new System.Drawing.Point(589, 40);
+            this.lblDeponentnaBanka.Location = new System.Drawing.Point(589, 186);
             this.lblDeponentnaBanka.Name = "lblDeponentnaBanka";
             this.lblDeponentnaBanka.Size = new System.Drawing.Size(259, 23);
             this.lblDeponentnaBanka.TabIndex = 39;
@@ -1034,7 +1038,7 @@ namespace Accounting
             // 
             this.lblZiroSmetka.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblZiroSmetka.Font = new System.Drawing.Font("Verdana", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.lblZiroSmetka.Location = new System.Drawing.Point(240, 40);
+            this.lblZiroSmetka.Location = new System.Drawing.Point(240, 186);
             this.lblZiroSmetka.Name = "lblZiroSmetka";
             this.lblZiroSmetka.Size = new System.Drawing.Size(347, 23);
             this.lblZiroSmetka.TabIndex = 36;
@@ -1044,17 +1048,18 @@ namespace Accounting
             // 
             this.txtZiroSmetkaID.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this.txtZiroSmetkaID.Font = new System.Drawing.Font("Verdana", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.txtZiroSmetkaID.Location = new System.Drawing.Point(200, 40);
+            this.txtZiroSmetkaID.Location = new System.Drawing.Point(200, 186);
             this.txtZiroSmetkaID.MaxLength = 2;
             this.txtZiroSmetkaID.Name = "txtZiroSmetkaID";
             this.txtZiroSmetkaID.Size = new System.Drawing.Size(32, 23);
             this.txtZiroSmetkaID.TabIndex = 13;
             this.txtZiroSmetkaID.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtZiroSmetkaID_KeyPress);
+            this.txtZiroSmetkaID.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtZiroSmetkaID_KeyDown);
             // 
             // lblZiroSmetkaFix
             // 
             this.lblZiroSmetkaFix.Font = new System.Drawing.Font("Verdana", 9.75F, System.Drawing.FontStyle.Bold);
-            this.lblZiroSmetkaFix.Location = new System.Drawing.Point(16, 40);
+            this.lblZiroSmetkaFix.Location = new System.Drawing.Point(16, 186);
             this.lblZiroSmetkaFix.Name = "lblZiroSmetkaFix";
             this.lblZiroSmetkaFix.Size = new System.Drawing.Size(184, 23);
             this.lblZiroSmetkaFix.TabIndex = 23;
