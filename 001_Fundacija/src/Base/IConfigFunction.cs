@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using evveVio.SQLConnection;
 
 namespace evveVio.Base
