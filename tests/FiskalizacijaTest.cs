@@ -101,6 +101,9 @@ namespace Smetkovodstvo.Tests
 
 			new CIzvestajBEZNuliranje("01", FiskalenFolder).IzvestajBEZNuliranje();
 			Assert.Equal(Bajti("\"E2\r\n"), Komandi("pf500.in"));
+
+			new CIzvestajBEZNuliranje("12", FiskalenFolder).IzvestajBEZNuliranje();
+			Assert.Contains("=== Razvigorec.exe", Dnevnik("#X\r\n"));
 		}
 
 		[Fact]

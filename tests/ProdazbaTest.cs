@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -187,14 +188,15 @@ namespace Smetkovodstvo.Tests
 			CCollProizvod proizvodi = new CCollProizvod();
 			proizvodi.Initialize();
 			Assert.True(proizvodi.FindProizvodPoSifra("10"));
-			Assert.Equal("Млеко", proizvodi.FindProizvod("102").ProizvodIme);
-			Assert.Equal("", proizvodi.FindProizvod("201").ProizvodSifra);
+			Assert.Equal(new[] { "101", "102" }, proizvodi.Cast<CProizvod>().Select(p => p.ProizvodSifra.Trim()));
+			Assert.Equal("Леб црн", proizvodi.FindProizvod("201").ProizvodIme);
 			Assert.False(proizvodi.FindProizvodPoSifra("9"));
+			Assert.Equal("Млеко", proizvodi.FindProizvod("102").ProizvodIme);
+			Assert.Equal("", proizvodi.FindProizvod("999").ProizvodSifra);
 
 			proizvodi.Initialize();
 			proizvodi.FindProizvodPoIme("леб");
-			Assert.Equal("201", proizvodi.FindProizvod("201").ProizvodSifra);
-			Assert.Equal("", proizvodi.FindProizvod("102").ProizvodSifra);
+			Assert.Equal(new[] { "101", "201" }, proizvodi.Cast<CProizvod>().Select(p => p.ProizvodSifra.Trim()));
 
 			CProizvod leb = new CVratiProizvod().FindProizvod("101".PadRight(13, ' '));
 			Assert.Equal("Леб бел", leb.ProizvodIme);

@@ -166,14 +166,29 @@ namespace Smetkovodstvo.Tests
 		}
 
 		[Fact]
-		public void NepostoeckiProizvodITarifaSeOdbivaat()
+		public void NepostoeckiProizvodITarifaSeOdbivaatASledniotProizvodSeNaoga()
 		{
 			using (pnlStavka stavka = Otvori(new pnlStavka(true)))
 			{
 				stavka.NewStavka();
-				Najdi<TextBox>(stavka, "txtProizvodSifra").Text = "X99";
+				Assert.Equal("Не постои таков производ!", Poraka(() => Vnesi(stavka, "txtProizvodSifra", "X99")));
 				Assert.Equal("Не постои таков производ!", Poraka(() => Najdi<Button>(stavka, "btnRecord").PerformClick()));
+				Assert.Null(m_poslana);
+				Vnesi(stavka, "txtProizvodSifra", "P001");
+				Najdi<TextBox>(stavka, "txtKolicina").Text = "2";
+				Najdi<TextBox>(stavka, "txtProdaznaCena").Text = "118";
+				Vnesi(stavka, "txtRabatPoStavka", "10");
+				Najdi<Button>(stavka, "btnRecord").PerformClick();
 			}
+			CStavka poslana = m_poslana.Stavka;
+			Assert.Equal("Чоколадо Милка 100г", poslana.Proizvod.ProizvodIme);
+			Assert.Equal("ком", poslana.Proizvod.Edmerka.Edmerka);
+			Assert.Equal("А", poslana.Tarifa);
+			Assert.Equal(18, poslana.TarifaProcent);
+			Assert.Equal(180, poslana.Neto, 2);
+			Assert.Equal(32.4, poslana.DDVPoStavka, 2);
+			Assert.Equal(212.4, poslana.Iznos, 2);
+			m_poslana = null;
 			using (pnlStavka stavka = Otvori(new pnlStavka(true, true)))
 			{
 				stavka.NewStavka();
