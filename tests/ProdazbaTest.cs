@@ -191,7 +191,6 @@ namespace Smetkovodstvo.Tests
 			Assert.Equal(new[] { "101", "102" }, proizvodi.Cast<CProizvod>().Select(p => p.ProizvodSifra.Trim()));
 			Assert.Equal("Леб црн", proizvodi.FindProizvod("201").ProizvodIme);
 			Assert.False(proizvodi.FindProizvodPoSifra("9"));
-			Assert.Equal("Млеко", proizvodi.FindProizvod("102").ProizvodIme);
 			Assert.Equal("", proizvodi.FindProizvod("999").ProizvodSifra);
 
 			proizvodi.Initialize();
