@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -177,6 +178,13 @@ namespace Smetkovodstvo.Tests
 
 				Pritisni(Najdi<TextBox>(prozorec, "txtZiroSmetkaID"), Keys.End);
 				Assert.Equal("300000000123456", Tekst(prozorec, "lblZiroSmetka"));
+				CSQLKonekcija.Izvrsi("INSERT INTO Lice VALUES ('12', 'Анета Стојанова', 'N'), ('21', 'Иван 12-ски', 'N')");
+				Najdi<TextBox>(prozorec, "txtFakturantSifra").Text = "12";
+				Najdi<Control>(prozorec, "dropBtnLice").ContextMenu.MenuItems[1].PerformClick();
+				ListView lica = Najdi<ListView>(prozorec, "lstViewAllLica");
+				Assert.Equal("Анета Стојанова", Assert.Single(lica.Items.Cast<ListViewItem>()).SubItems[1].Text);
+				Pritisni(lica, Keys.Enter);
+				Assert.Equal("12", Tekst(prozorec, "txtFakturantSifra"));
 				Vnesi(prozorec, "txtNacinNaPlacanje", "02");
 				Assert.Equal("Вирман", Tekst(prozorec, "lblNacinNaPlacanjeIme"));
 				Vnesi(prozorec, "txtDatum", "12/01/2026");
@@ -374,6 +382,10 @@ namespace Smetkovodstvo.Tests
 				Assert.Equal("Fiskalizirana", CSQLKonekcija.Vrednost("SELECT Status FROM FiskalenStatus WHERE DocumentID = 1"));
 				Assert.Equal("Pecati Nova Storno", Kopcinja(prozorec));
 
+				File.Move(FiskalenFolder + "fiscal32.exe", Folder + "/fiscal32.exe");
+				Assert.Contains("fiscal32.exe", Poraka(() => Odgovori(prozorec, "m_btnStorno", true)));
+				Assert.Equal("Fiskalizirana", CSQLKonekcija.Vrednost("SELECT Status FROM FiskalenStatus WHERE DocumentID = 1"));
+				File.Move(Folder + "/fiscal32.exe", FiskalenFolder + "fiscal32.exe");
 				Odgovori(prozorec, "m_btnStorno", true);
 				Assert.Equal(")U1,000000,1\r\n*1Leb\t\u00C030.00*2.000\r\n+1Mleko\t@\u00C149.95*1.000\r\n,1Manipulativni Tro{oci\t\u00C059.00*1.000\r\n"
 					+ "-1Transport\t\u00C0118.00*1.000\r\n.5\t\r\n/V\r\n",

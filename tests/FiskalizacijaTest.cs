@@ -58,11 +58,23 @@ namespace Smetkovodstvo.Tests
 		{
 			Smetka(new CFiskalizacija("04", FiskalenFolder, true, true));
 
-			Assert.Equal(Bajti(" 01,1111,1\r\n",
+			Assert.Equal(Bajti(" 01,0000,1\r\n",
 				"!1", 0xC6, 0xEE, 0xEB, 0xF2, " ", 0xEA, 0xE0, 0xF8, 0xEA, 0xE0, 0xE2, 0xE0, 0xEB, "\t", 194, "450.50*0.250\r\n",
 				"\"1", 0xCB, 0xE5, 0xE1, "\t", 66, "30.00*1.000\r\n",
 				"#5\t\r\n",
 				"$8\r\n"), Komandi("smetka.txt"));
+		}
+
+		[Fact]
+		public void SifraNaOperatorotSoDveCifriVoCetiriCifri()
+		{
+			foreach (string tip in new[] { "04", "11" })
+			{
+				CFiskalizacija fiskalizacija = new CFiskalizacija(tip, FiskalenFolder, false, true);
+				fiskalizacija.Fiskalizacija(1, "1", "12", "1", "", 0, 0, 0, "G", 0, false);
+				fiskalizacija.Fiskalizacija(4, "1", "12", "1", "", 0, 0, 0, "G", 0, false);
+				Assert.Equal(Bajti(" 01,0012,1\r\n", "!8\r\n"), Komandi("smetka.txt"));
+			}
 		}
 
 		[Fact]
@@ -75,6 +87,33 @@ namespace Smetkovodstvo.Tests
 			fiskalizacija.Storniranje(4, "1", "0", "1", "", 0, 0, 0, "G", 640, false);
 
 			Assert.Equal(Bajti("\"U1,000000,1\r\n", "#1Sirewe\t", 193, "320.00*2.000\r\n", "$5\t\r\n", "%V\r\n"), Komandi("pf500.in"));
+
+			fiskalizacija.Storniranje(1, "1", "5", "1", "", 0, 0, 0, "G", 0, false);
+			fiskalizacija.Storniranje(4, "1", "5", "1", "", 0, 0, 0, "G", 0, false);
+			Assert.Equal(Bajti("&U1,5,1\r\n", "'V\r\n"), Komandi("pf500.in"));
+
+			fiskalizacija = new CFiskalizacija("06", FiskalenFolder, false, true);
+			fiskalizacija.Storniranje(1, "1", "0", "1", "", 0, 0, 0, "G", 0, false);
+			fiskalizacija.Storniranje(2, "1", "0", "1", "Леб", 5, 30, 1, "G", 0, false);
+			fiskalizacija.Storniranje(4, "1", "0", "1", "", 0, 0, 0, "G", 0, false);
+			Assert.Equal(Bajti("LEB           \r\n2 2 0000030.00 001.000\r\n"), Komandi("body.exm"));
+		}
+
+		[Fact]
+		public void StornoNaDaisyBezPritisnatiKopcinjaNeSeIsprakja()
+		{
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Accounting.frmIzlez prasanje in Application.OpenForms.OfType<Accounting.frmIzlez>().ToArray())
+					prasanje.btnNe.PerformClick();
+			};
+			timer.Start();
+			CFiskalizacija fiskalizacija = new CFiskalizacija("03", FiskalenFolder, false, true);
+			Assert.Throws<OperationCanceledException>(() => fiskalizacija.Storniranje(1, "1", "0", "1", "", 0, 0, 0, "G", 0, false));
+			timer.Stop();
+			Assert.False(File.Exists(FiskalenFolder + "\\items.txt"));
 		}
 
 		[Fact]
@@ -102,7 +141,11 @@ namespace Smetkovodstvo.Tests
 			new CIzvestajBEZNuliranje("01", FiskalenFolder).IzvestajBEZNuliranje();
 			Assert.Equal(Bajti("\"E2\r\n"), Komandi("pf500.in"));
 
+			new CIzvestajSONuliranje("12", FiskalenFolder).IzvestajSONuliranje();
+			Assert.Equal(Bajti("#Z\r\n"), Komandi("Razvigorec.txt"));
+
 			new CIzvestajBEZNuliranje("12", FiskalenFolder).IzvestajBEZNuliranje();
+			Assert.Equal(Bajti("#X\r\n"), Komandi("Razvigorec.txt"));
 			Assert.Contains("=== Razvigorec.exe", Dnevnik("#X\r\n"));
 		}
 
@@ -116,6 +159,12 @@ namespace Smetkovodstvo.Tests
 
 			new CDetalenFinansiskiIzvestaj("01", FiskalenFolder).DetalenFinansiski(od, doDatum);
 			Assert.Equal(Bajti("!I050309,281110\r\n"), Komandi("pf500.in"));
+
+			new CSkratenFinanskiIzvestaj("12", FiskalenFolder).SkratenFinansiski(od, doDatum);
+			Assert.Equal(Bajti("#P050309;281110\r\n"), Komandi("Razvigorec.txt"));
+
+			new CDetalenFinansiskiIzvestaj("12", FiskalenFolder).DetalenFinansiski(od, doDatum);
+			Assert.Equal(Bajti("#D050309;281110\r\n"), Komandi("Razvigorec.txt"));
 		}
 
 		[Fact]

@@ -624,7 +624,7 @@ namespace evveVio.Fiskalizacija
                                 bw.Write('0');
                                 bw.Write(m_operator.ToCharArray());
                                 bw.Write(",".ToCharArray());
-                                bw.Write((@"111111" + m_sifraFiskalen).Substring(digits - 4, 4).ToCharArray());
+                                bw.Write((@"10000" + m_sifraFiskalen).Substring(digits - 4, 4).ToCharArray());
                                 bw.Write(",".ToCharArray());
                                 bw.Write(m_operatorskoMesto.ToCharArray());
                                 bw.Write(cr);
@@ -958,7 +958,7 @@ namespace evveVio.Fiskalizacija
                                 bw.Write('0');
                                 bw.Write(m_operator.ToCharArray());
                                 bw.Write(",".ToCharArray());
-                                bw.Write((@"100001").Substring(digits - 4, 4).ToCharArray());
+                                bw.Write((@"10000" + m_sifraFiskalen).Substring(digits - 4, 4).ToCharArray());
                                 bw.Write(",".ToCharArray());
                                 bw.Write(m_operatorskoMesto.ToCharArray());
                                 bw.Write(cr);
@@ -1419,7 +1419,7 @@ namespace evveVio.Fiskalizacija
                                 else {
                                     m_Sequenca = Sequenca(m_Sequenca);
                                     bw.Write((char)m_Sequenca);
-                                    bw.Write('0');
+                                    bw.Write('U');
                                     bw.Write(m_operator.ToCharArray());
                                     bw.Write(",".ToCharArray());
                                     bw.Write(m_sifraFiskalen.ToCharArray());
@@ -1565,6 +1565,7 @@ namespace evveVio.Fiskalizacija
 								if (File.Exists(filePath + "\\items.txt")) File.Delete(filePath + "\\items.txt");
 								NewStreamWriter(@"\items.txt");
 							}
+							else throw new OperationCanceledException();
                         } break;
                         case 2: { // Pisuvanje na proizvodi
                                 string cena = System.Convert.ToString(m_cena * 100);       // Fiskalnata cena
@@ -1698,7 +1699,7 @@ namespace evveVio.Fiskalizacija
                                 int digits2 = kolicina1.Length;
                                 cena1 = VratiDecimalenSoTocka(cena1.Substring(digits1 - 10, 10));
                                 kolicina1 = VratiDecimalenSoTocka(kolicina1.Substring(digits2 - 7, 7));
-                                string imeProizvod = ConvertToLatinicaFiscal06(m_proizvodIme);
+                                string imeProizvod = ConvertToLatinicaFiscal06(m_proizvodIme.ToUpper());
                                 imeProizvod = (imeProizvod + @"              ").Substring(0, 14);
                                 string da_ne = "";
                                 if (m_procent == 18) da_ne = "3 3 "; else if (m_procent == 5) da_ne = "2 2 "; else da_ne = "1 1 ";
@@ -1749,7 +1750,7 @@ namespace evveVio.Fiskalizacija
                                 bw.Write('0');
                                 bw.Write(m_operator.ToCharArray());
                                 bw.Write(",".ToCharArray());
-                                bw.Write((@"111111" + m_sifraFiskalen).Substring(digits - 4, 4).ToCharArray());
+                                bw.Write((@"10000" + m_sifraFiskalen).Substring(digits - 4, 4).ToCharArray());
                                 bw.Write(",".ToCharArray());
                                 bw.Write(m_operatorskoMesto.ToCharArray());
                                 bw.Write(",R".ToCharArray());
@@ -1864,7 +1865,7 @@ namespace evveVio.Fiskalizacija
                                 else {
                                     m_Sequenca = Sequenca(m_Sequenca);
                                     bw.Write((char)m_Sequenca);
-                                    bw.Write('0');
+                                    bw.Write('U');
                                     bw.Write(m_operator.ToCharArray());
                                     bw.Write(",".ToCharArray());
                                     bw.Write(m_sifraFiskalen.ToCharArray());
@@ -1979,7 +1980,7 @@ namespace evveVio.Fiskalizacija
                                 bw.Write('0');
                                 bw.Write(m_operator.ToCharArray());
                                 bw.Write(",".ToCharArray());
-                                bw.Write((@"100001").Substring(digits - 4, 4).ToCharArray());
+                                bw.Write((@"10000" + m_sifraFiskalen).Substring(digits - 4, 4).ToCharArray());
                                 bw.Write(",".ToCharArray());
                                 bw.Write(m_operatorskoMesto.ToCharArray());
                                 bw.Write(",R".ToCharArray());

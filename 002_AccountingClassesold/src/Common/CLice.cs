@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Data;
 using Accounting;
@@ -32,7 +33,7 @@ namespace evveVio.Common
 		}
 	}
 
-	/// <summary>Licata od bazata (Initialize); prebaruvanjeto po ime gi ostava onie cie ime gi sodrzi znacite.</summary>
+	/// <summary>Licata od bazata (Initialize); prebaruvanjeto po ime gi ostava onie cie ime gi sodrzi znacite, po sifra onie cija sifra pocnuva so niv.</summary>
 	public class CColLice : IEnumerable
 	{
 		private ArrayList m_lica = new ArrayList();
@@ -50,6 +51,16 @@ namespace evveVio.Common
 			ArrayList najdeni = new ArrayList();
 			foreach (CLice lice in m_lica)
 				if (lice.LiceIme.ToUpper().Contains(ime.Trim().ToUpper()))
+					najdeni.Add(lice);
+			m_lica = najdeni;
+		}
+
+		public void FindLicePoSifra(string sifra)
+		{
+			Initialize();
+			ArrayList najdeni = new ArrayList();
+			foreach (CLice lice in m_lica)
+				if (lice.Lice.StartsWith(sifra.Trim(), StringComparison.OrdinalIgnoreCase))
 					najdeni.Add(lice);
 			m_lica = najdeni;
 		}

@@ -228,7 +228,7 @@ namespace Accounting
 		{
 			if (this.txtFakturantSifra.Text != "")
 			{
-                m_colLice.FindLicePoIme(this.txtFakturantSifra.Text);
+                m_colLice.FindLicePoSifra(this.txtFakturantSifra.Text);
 				m_ctrlAllLica.Initialize(m_colLice);
 				m_ctrlAllLica.Enabled = true;
 				pnlAddAllLica.Visible = true;

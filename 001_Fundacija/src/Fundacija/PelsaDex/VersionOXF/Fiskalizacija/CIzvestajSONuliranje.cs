@@ -32,7 +32,7 @@ namespace evveVio.Fiskalizacija
 
         public void NewStreamWriter(string fiscalFile)
         {
-            sw = new StreamWriter(filePath + fiscalFile, false, Encoding.UTF8);
+            sw = new StreamWriter(filePath + fiscalFile, false, new UTF8Encoding(false));
             bw = new BinaryWriter(sw.BaseStream);
         }
 

@@ -675,8 +675,10 @@ namespace Accounting
                     this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsEditPrint;
                 }
             }
-            catch (Exception)
+            catch (Exception greska)
             {
+                MessageBox.Show(greska.Message, Lang.GetString("messWarning"),
+                                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
