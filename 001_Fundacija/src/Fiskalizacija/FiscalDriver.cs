@@ -53,11 +53,11 @@ namespace evveVio.Fiskalizacija
             string lat = "";
             char[] ch = new char[62];
             char[] ci = new char[62];
-            string mqSC = "АаБбВвГгДдЃѓЕеЖжЗзЅѕИиЈјКкЛлЉљМмНнЊњОоПпРрСсТтЌќУуФфХхЦцЧчЏџШш";
+            string cirilica = "АаБбВвГгДдЃѓЕеЖжЗзЅѕИиЈјКкЛлЉљМмНнЊњОоПпРрСсТтЌќУуФфХхЦцЧчЏџШш";
             string latin = "AaBbVvGgDd\\|Ee@`ZzYyIiJjKkLlQqMmNnWwOoPpRrSsTt]}UuFfHhCc^~Xx[{";
             int j;
             for (j = 0; j < 62; j++) {
-                ch = mqSC.ToCharArray();
+                ch = cirilica.ToCharArray();
                 ci = latin.ToCharArray();
             }
             int u = ime.Length;
@@ -75,11 +75,11 @@ namespace evveVio.Fiskalizacija
             string lat = "";
             char[] ch = new char[62];
             char[] ci = new char[62];
-            string mqSC = "Ђ\u00A0ЃЎ‚ўѓЈ„¤њј…Ґ†¦‡§™№€Ё‰©ЉЄ‹«љєЊ¬Ќ\u00AD›»Ћ®ЏЇђ°‘±’ІќЅ“і”ґ•µ–¶—·ћѕ\u0098v";
+            string cirilica = "Ђ\u00A0ЃЎ‚ўѓЈ„¤њј…Ґ†¦‡§™№€Ё‰©ЉЄ‹«љєЊ¬Ќ\u00AD›»Ћ®ЏЇђ°‘±’ІќЅ“і”ґ•µ–¶—·ћѕ\u0098v";
             string latin = "AaBbVvGgDd\\|Ee@`ZzYyIiJjKkLlQqMmNnWwOoPpRrSsTt]}UuFfHhCc^~Xx[{";
             int j;
             for (j = 0; j < 62; j++) {
-                ch = mqSC.ToCharArray();
+                ch = cirilica.ToCharArray();
                 ci = latin.ToCharArray();
             }
             int u = ime.Length;
@@ -97,11 +97,11 @@ namespace evveVio.Fiskalizacija
             string lat = "";
             char[] ch = new char[31];
             char[] ci = new char[31];
-            string mqSC = "АБВГДЃЕЖЗЅИЈКЛЉМНЊОПРСТЌУФХЦЧЏШ";
+            string cirilica = "АБВГДЃЕЖЗЅИЈКЛЉМНЊОПРСТЌУФХЦЧЏШ";
             string latin = "ABVGD\\E@ZYIJKLQMNWOPRST]UFHC^X[";
             int j;
             for (j = 0; j < 31; j++) {
-                ch = mqSC.ToCharArray();
+                ch = cirilica.ToCharArray();
                 ci = latin.ToCharArray();
             }
             int u = ime.Length;
@@ -1195,22 +1195,22 @@ namespace evveVio.Fiskalizacija
                                     m = imeProizvod.Trim();
                                 }
 
-                                int mqBRST = 51;
+                                int danocnaStapka = 51;
                                 if (m_KorisnikDanocenObvrznik)
                                 {
                                     if (m_procent == 18)
                                     {
-                                        mqBRST = 49;
+                                        danocnaStapka = 49;
                                     }
                                     else
                                         if (m_procent == 5)
                                         {
-                                            mqBRST = 50;
+                                            danocnaStapka = 50;
                                         }
                                 }
                                 else
                                 {
-                                    mqBRST=52;
+                                    danocnaStapka=52;
                                 }
 
                                 string kolicina = "";
@@ -1224,7 +1224,7 @@ namespace evveVio.Fiskalizacija
                                 sw.Write(m.ToCharArray());
                                 sw.Flush();
                                 bw.Write('\t');
-                                bw.Write((char)mqBRST);
+                                bw.Write((char)danocnaStapka);
                                 bw.Write('\t');
                                 bw.Write(cena.Trim().ToCharArray());
                                 bw.Write('\t');
@@ -1238,10 +1238,9 @@ namespace evveVio.Fiskalizacija
                             } break;
                         case 3: {
                                 m_Sequenca = Sequenca(m_Sequenca);
-                                int mqprac = 48;
                                 bw.Write((char)m_Sequenca);
                                 bw.Write('5');
-                                bw.Write((char)mqprac);
+                                bw.Write('0');
                                 bw.Write('\t');
                                 bw.Write('\t');
                                 bw.Write(cr);
@@ -1301,22 +1300,22 @@ namespace evveVio.Fiskalizacija
                                     m = imeProizvod.Trim();
                                 }
 
-                                int mqBRST = 51;
+                                int danocnaStapka = 51;
                                 if (m_KorisnikDanocenObvrznik)
                                 {
                                     if (m_procent == 18)
                                     {
-                                        mqBRST = 49;
+                                        danocnaStapka = 49;
                                     }
                                     else
                                         if (m_procent == 5)
                                         {
-                                            mqBRST = 50;
+                                            danocnaStapka = 50;
                                         }
                                 }
                                 else
                                 {
-                                    mqBRST=52;
+                                    danocnaStapka=52;
                                 }
 
                                 string kolicina = "";
@@ -1330,7 +1329,7 @@ namespace evveVio.Fiskalizacija
                                 sw.Write(m.ToCharArray());
                                 sw.Flush();
                                 bw.Write('\t');
-                                bw.Write((char)mqBRST);
+                                bw.Write((char)danocnaStapka);
                                 bw.Write('\t');
                                 bw.Write(cena.Trim().ToCharArray());
                                 bw.Write('\t');
@@ -1346,10 +1345,9 @@ namespace evveVio.Fiskalizacija
                             } break;
                         case 3: {
                                 m_Sequenca = Sequenca(m_Sequenca);
-                                int mqprac = 48;
                                 bw.Write((char)m_Sequenca);
                                 bw.Write('5');
-                                bw.Write((char)mqprac);
+                                bw.Write('0');
                                 bw.Write('\t');
                                 bw.Write('\t');
                                 bw.Write(cr);
@@ -1560,7 +1558,7 @@ namespace evveVio.Fiskalizacija
                         case 1: { // Kreiranje streamWriter
                             frmIzlez = new Accounting.frmIzlez("Притиснати","Сторно копчиња");
                             frmIzlez.IzlezOdFaktura +=new Accounting.IzlezOdFakturaEventHandler(frmIzlez_IzlezOdFaktura);
-                            ((Form)frmIzlez).ShowDialog();
+                            frmIzlez.ShowDialog();
 							if (DaNe) {
 								if (File.Exists(filePath + "\\items.txt")) File.Delete(filePath + "\\items.txt");
 								NewStreamWriter(@"\items.txt");
@@ -2218,22 +2216,22 @@ namespace evveVio.Fiskalizacija
                                     m = imeProizvod.Trim();
                                 }
 
-                                int mqBRST = 51;
+                                int danocnaStapka = 51;
                                 if (m_KorisnikDanocenObvrznik)
                                 {
                                     if (m_procent == 18)
                                     {
-                                        mqBRST = 49;
+                                        danocnaStapka = 49;
                                     }
                                     else
                                         if (m_procent == 5)
                                         {
-                                            mqBRST = 50;
+                                            danocnaStapka = 50;
                                         }
                                 }
                                 else
                                 {
-                                    mqBRST = 52;
+                                    danocnaStapka = 52;
                                 }
 
                                 string kolicina = "";
@@ -2247,7 +2245,7 @@ namespace evveVio.Fiskalizacija
                                 sw.Write(m.ToCharArray());
                                 sw.Flush();
                                 bw.Write('\t');
-                                bw.Write((char)mqBRST);
+                                bw.Write((char)danocnaStapka);
                                 bw.Write('\t');
                                 bw.Write(cena.Trim().ToCharArray());
                                 bw.Write('\t');
@@ -2261,10 +2259,9 @@ namespace evveVio.Fiskalizacija
                             } break;
                         case 3: {
                                 m_Sequenca = Sequenca(m_Sequenca);
-                                int mqprac = 48;
                                 bw.Write((char)m_Sequenca);
                                 bw.Write('5');
-                                bw.Write((char)mqprac);
+                                bw.Write('0');
                                 bw.Write('\t');
                                 bw.Write('\t');
                                 bw.Write(cr);
@@ -2324,22 +2321,22 @@ namespace evveVio.Fiskalizacija
                                     m = imeProizvod.Trim();
                                 }
 
-                                int mqBRST = 51;
+                                int danocnaStapka = 51;
                                 if (m_KorisnikDanocenObvrznik)
                                 {
                                     if (m_procent == 18)
                                     {
-                                        mqBRST = 49;
+                                        danocnaStapka = 49;
                                     }
                                     else
                                         if (m_procent == 5)
                                         {
-                                            mqBRST = 50;
+                                            danocnaStapka = 50;
                                         }
                                 }
                                 else
                                 {
-                                    mqBRST = 52;
+                                    danocnaStapka = 52;
                                 }
 
                                 string kolicina = "";
@@ -2353,7 +2350,7 @@ namespace evveVio.Fiskalizacija
                                 sw.Write(m.ToCharArray());
                                 sw.Flush();
                                 bw.Write('\t');
-                                bw.Write((char)mqBRST);
+                                bw.Write((char)danocnaStapka);
                                 bw.Write('\t');
                                 bw.Write(cena.Trim().ToCharArray());
                                 bw.Write('\t');
@@ -2369,10 +2366,9 @@ namespace evveVio.Fiskalizacija
                             } break;
                         case 3: {
                                 m_Sequenca = Sequenca(m_Sequenca);
-                                int mqprac = 48;
                                 bw.Write((char)m_Sequenca);
                                 bw.Write('5');
-                                bw.Write((char)mqprac);
+                                bw.Write('0');
                                 bw.Write('\t');
                                 bw.Write('\t');
                                 bw.Write(cr);
