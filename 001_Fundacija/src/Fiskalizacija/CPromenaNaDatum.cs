@@ -44,8 +44,7 @@ namespace evveVio.Fiskalizacija
 		public void PromenaNaDatum()
 		{
 			NewStreamWriter("\\pf500.in");
-			string modData = "";
-			sw.WriteLine(modData);
+			sw.WriteLine();
 			sw.Flush();
 			sw.Close();
 
