@@ -5,12 +5,12 @@ using evveVio.Base;
 
 namespace evveVio.Maloprodazba.Prodazba
 {
-    public class zenbeRa : IMenuCommand
+    public class ProdazbaMenuCommand : IMenuCommand
     {
         private System.Drawing.Image m_Icon = null;
         private string text = string.Empty;
 
-        public zenbeRa()
+        public ProdazbaMenuCommand()
         {
             m_Icon = ResourceHelper.GetManifestResourceImage(GetType(), "evveVio.Maloprodazba.Prodazba.Kasa.png");
         }
