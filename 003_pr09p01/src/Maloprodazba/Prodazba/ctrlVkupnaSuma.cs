@@ -54,8 +54,7 @@ namespace evveVio.Maloprodazba.Prodazba
             ConfigStatus();
             nfi = new CultureInfo("en-US", false).NumberFormat;
             nfi.NumberDecimalDigits = m_cenaDecMesta;
-            int x = 0;
-            lblIznos.Text = x.ToString("N", nfi);
+            lblIznos.Text = 0.ToString("N", nfi);
             cZaokruziNaDve = new CZaokruziDecimali();
             m_FiscalPath = pat;
             CVratiKorisnik c = new CVratiKorisnik();
@@ -82,8 +81,8 @@ namespace evveVio.Maloprodazba.Prodazba
             if (cf == null)
                 throw new Exception("iConfigFunctions");
 
-            IConfigObject ccePov = null;
-            ccePov = cf.GetConfig("CENA_DECIMALNI_MESTA");
+            IConfigObject kCena = null;
+            kCena = cf.GetConfig("CENA_DECIMALNI_MESTA");
 
             IConfigObject kKol = null;
             kKol = cf.GetConfig("KOLICINA_DECIMALNI_MESTA");
@@ -93,7 +92,7 @@ namespace evveVio.Maloprodazba.Prodazba
             if (kDomPro != null)
                 if (kDomPro.Vrednost == "D") m_daliDomProizvodi = true;
 
-            if (ccePov != null) m_cenaDecMesta = (int)ccePov.ObjectVrednost;
+            if (kCena != null) m_cenaDecMesta = (int)kCena.ObjectVrednost;
             if (kKol != null) m_kolicinaDecMesta = (int)kKol.ObjectVrednost;
         }
 
@@ -119,8 +118,8 @@ namespace evveVio.Maloprodazba.Prodazba
 
         private void PecatiSmetka()
         {
-            byte n3 = 13;
-            byte n4 = 10;
+            byte cr = 13;
+            byte lf = 10;
 
             sw = new StreamWriter("Smetka.txt", false, System.Text.Encoding.UTF8);
             bw = new BinaryWriter(sw.BaseStream);
@@ -155,39 +154,39 @@ namespace evveVio.Maloprodazba.Prodazba
 
 
             bw.Write(Podatok.ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write(Adresa.ToCharArray());
             bw.Write(" - ".ToCharArray());
             bw.Write(Mesto.ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write("Tel: ".ToCharArray());
             bw.Write(Tel.ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write("Fax: ".ToCharArray());
             bw.Write(Fax.ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write(DDV.ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write("z-ska: ".ToCharArray());
             bw.Write(ZiroSmetka.ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write(Banka.ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write("Stavki:".ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write("========================================".ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
 
 
             float vkIznos = 0f;
@@ -227,8 +226,8 @@ namespace evveVio.Maloprodazba.Prodazba
                         bw.Write(PoramniDesno(7, kolk).ToCharArray());
                         bw.Write(" ".ToCharArray());
                         bw.Write(PoramniDesno(11, cs.ProdaznaCena.ToString("N", nfi)).ToCharArray());
-                        bw.Write(n3);
-                        bw.Write(n4);
+                        bw.Write(cr);
+                        bw.Write(lf);
                     }
                     else
                     {
@@ -236,21 +235,21 @@ namespace evveVio.Maloprodazba.Prodazba
                         Delcinja2 = ProIme.Substring(0, 14);
                         Delcinja3 = (ProIme + "                                    ").Substring(14, 19);
                         bw.Write(Delcinja2.ToCharArray());
-                        bw.Write(n3);
-                        bw.Write(n4);
+                        bw.Write(cr);
+                        bw.Write(lf);
                         bw.Write(Delcinja3.ToCharArray());
                         bw.Write(" ".ToCharArray());
                         bw.Write(PoramniDesno(7, kolk).ToCharArray());
                         bw.Write(" ".ToCharArray());
                         bw.Write(PoramniDesno(11, cs.ProdaznaCena.ToString("N", nfi)).ToCharArray());
-                        bw.Write(n3);
-                        bw.Write(n4);
+                        bw.Write(cr);
+                        bw.Write(lf);
                     }
                 }
             }
             bw.Write("========================================".ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
 
             nfi.NumberDecimalDigits = m_cenaDecMesta;
             string VkupenIznos = ConvertToLatinica(vkIznos.ToString("N", nfi));
@@ -259,49 +258,49 @@ namespace evveVio.Maloprodazba.Prodazba
             string PDV18Cena = ConvertToLatinica(PDV18.ToString("N", nfi));
 
 
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write("      Neto cena:    ".ToCharArray());
             bw.Write(PoramniDesno(12, NetoCena).ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write("      DDV 18%:      ".ToCharArray());
             bw.Write(PoramniDesno(12, PDV18Cena).ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write("      DDV  5%:      ".ToCharArray());
             bw.Write(PoramniDesno(12, PDV5Cena).ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write("                      ---------------".ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write("      Vkupen iznos: ".ToCharArray());
             bw.Write(PoramniDesno(12, VkupenIznos).ToCharArray());
             
-            bw.Write(n3);
-            bw.Write(n4);
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
+            bw.Write(cr);
+            bw.Write(lf);
             DateTime DatumVreme = DateTime.Now;
             string datvre = "      "+DatumVreme.ToShortDateString() + " " + DatumVreme.ToLongTimeString();
             bw.Write(datvre.ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write(ConvertToLatinica(Blagodarnost).ToCharArray());
-            bw.Write(n3);
-            bw.Write(n4);
-            bw.Write(n3);
-            bw.Write(n4);
-            bw.Write(n3);
-            bw.Write(n4);
-            bw.Write(n3);
-            bw.Write(n4);
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
+            bw.Write(cr);
+            bw.Write(lf);
+            bw.Write(cr);
+            bw.Write(lf);
+            bw.Write(cr);
+            bw.Write(lf);
+            bw.Write(cr);
+            bw.Write(lf);
             bw.Write('\f');
-            bw.Write(n3);
-            bw.Write(n4);
+            bw.Write(cr);
+            bw.Write(lf);
 
             bw.Flush();
             bw.Close();
@@ -320,9 +319,9 @@ namespace evveVio.Maloprodazba.Prodazba
 
         private float ReturnDDV(float iznosSoDDV, float procent)
         {
-            float iznosBezDDV = 0f;
-            iznosBezDDV = (iznosSoDDV / (1 + (procent / 100))) * (procent / 100);
-            return iznosBezDDV;
+            float ddv = 0f;
+            ddv = (iznosSoDDV / (1 + (procent / 100))) * (procent / 100);
+            return ddv;
         }
 
         private string PoramniDesno(int kolkuMesta, string ime)
@@ -343,7 +342,7 @@ namespace evveVio.Maloprodazba.Prodazba
 
         private string ConvertToLatinica(string ime)
         {
-            string n2 = "";
+            string latinica = "";
 
             char[] ch1 = new char[62];
             char[] ch2 = new char[62];
@@ -404,10 +403,10 @@ namespace evveVio.Maloprodazba.Prodazba
 
                     }
                 }
-                n2 = n2 + chItem[i].ToString() + Pisi.Trim();
+                latinica = latinica + chItem[i].ToString() + Pisi.Trim();
             }
 
-            return n2;
+            return latinica;
         }
 
         private void PovikajFiskalizacija()
@@ -421,7 +420,7 @@ namespace evveVio.Maloprodazba.Prodazba
                 if (cs.Kolicina > 0) ima = true;
                 else nema = true;
             }
-            float imaDds = m_vkupenIznos;
+            float vkupno = m_vkupenIznos;
             if (ima)
             {
                 fiskalizacija.Fiskalizacija(1, "1", "0", "1", "", 0, 0, 0, m_Placanje, m_vkupenIznos, false);
@@ -435,13 +434,13 @@ namespace evveVio.Maloprodazba.Prodazba
                         {
                             float iznDDS = cs.ProdaznaCena;
                             fiskalizacija.Fiskalizacija(2, "1", "0", "1", cs.Proizvod.ProizvodIme, cs.TarifaProcent,
-                                iznDDS, cs.Kolicina, m_Placanje, imaDds, cs.Proizvod.DomasenProizvod);
+                                iznDDS, cs.Kolicina, m_Placanje, vkupno, cs.Proizvod.DomasenProizvod);
                         }
                     }
                 }
                 fiskalizacija.Fiskalizacija(3, "1", "0", "1", "", 0, 0, 0, m_Placanje, m_vkupenIznos, false);
-                fiskalizacija.Fiskalizacija(4, "1", "0", "1", "", 0, 0, 0, m_Placanje, imaDds, false);
-                fiskalizacija.Fiskalizacija(5, "1", "0", "1", "", 0, 0, 0, m_Placanje, imaDds, false);
+                fiskalizacija.Fiskalizacija(4, "1", "0", "1", "", 0, 0, 0, m_Placanje, vkupno, false);
+                fiskalizacija.Fiskalizacija(5, "1", "0", "1", "", 0, 0, 0, m_Placanje, vkupno, false);
             }
             if (nema)
             {
@@ -456,13 +455,13 @@ namespace evveVio.Maloprodazba.Prodazba
                         {
                             float iznDDS = cs.CenaSoRabat;
                             fiskalizacija.Storniranje(2, "1", "0", "1", cs.Proizvod.ProizvodIme, cs.TarifaProcent,
-                                iznDDS, -cs.Kolicina, m_Placanje, imaDds, cs.Proizvod.DomasenProizvod);
+                                iznDDS, -cs.Kolicina, m_Placanje, vkupno, cs.Proizvod.DomasenProizvod);
                         }
                     }
                 }
                 fiskalizacija.Storniranje(3, "1", "0", "1", "", 0, 0, 0, m_Placanje, m_vkupenIznos, false);
-                fiskalizacija.Storniranje(4, "1", "0", "1", "", 0, 0, 0, m_Placanje, imaDds, false);
-                fiskalizacija.Storniranje(5, "1", "0", "1", "", 0, 0, 0, m_Placanje, imaDds, false);
+                fiskalizacija.Storniranje(4, "1", "0", "1", "", 0, 0, 0, m_Placanje, vkupno, false);
+                fiskalizacija.Storniranje(5, "1", "0", "1", "", 0, 0, 0, m_Placanje, vkupno, false);
             }
         }
 
