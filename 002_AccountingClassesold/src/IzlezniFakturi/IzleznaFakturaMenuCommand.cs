@@ -5,7 +5,7 @@ using evveVio.Base;
 
 namespace evveVio.IzlezniFakturi
 {
-	public class alreVel :	IMenuCommand
+	public class IzleznaFakturaMenuCommand :	IMenuCommand
 	{
 		private System.Drawing.Image m_Icon = null;
 		private string text = string.Empty;
@@ -31,7 +31,7 @@ namespace evveVio.IzlezniFakturi
             }
         }
 
-		public alreVel()
+		public IzleznaFakturaMenuCommand()
 		{
 			m_Icon = ResourceHelper.GetManifestResourceImage(this.GetType(), "evveVio.IzlezniFakturi.izleznafaktura.png");
 		}
