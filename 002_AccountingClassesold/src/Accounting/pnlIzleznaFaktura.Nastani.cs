@@ -6,6 +6,7 @@ using System.Data;
 using evveVio.Common;
 using evveVio.Controls;
 using evveVio.SQLConnection;
+using OTypes;
 using ObjectX;
 using ObjectX.Core;
 using ObjectX.IServices;
@@ -135,7 +136,7 @@ namespace Accounting
 
 				if (m_slobodenVnes == true)
 				{
-					if (this.m_IzleznaFaktura.TipNaIzleznaFaktura != 3)
+					if (this.m_IzleznaFaktura.TipNaIzleznaFaktura != (int)TipFakturi.Izlezna_Faktura_SLV_Inter)
 					{
 						MessageBox.Show(MultiLang.Lang.GetString("fakturaDrugoMesto"), MultiLang.Lang.GetString("messWarning"),
 										MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -189,7 +190,7 @@ namespace Accounting
 				}
 				else
 				{
-					if (this.m_IzleznaFaktura.TipNaIzleznaFaktura != 1)
+					if (this.m_IzleznaFaktura.TipNaIzleznaFaktura != (int)TipFakturi.Normalna_Izlezna_Faktura)
 					{
 						MessageBox.Show(MultiLang.Lang.GetString("fakturaDrugoMesto"), MultiLang.Lang.GetString("messWarning"),
 							MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -14,6 +14,7 @@ using evveVio.Fiskalizacija;
 using evveVio.IzlezniFakturi;
 
 using evveVio;
+using OTypes;
 
 using ObjectX.IServices.MultiLang;
 
@@ -404,11 +405,11 @@ namespace Accounting
 
             if (m_slobodenVnes)
             {
-                m_IzleznaFaktura.TipNaIzleznaFaktura = 3;
+                m_IzleznaFaktura.TipNaIzleznaFaktura = (int)TipFakturi.Izlezna_Faktura_SLV_Inter;
             }
             else
             {
-                m_IzleznaFaktura.TipNaIzleznaFaktura = 1;
+                m_IzleznaFaktura.TipNaIzleznaFaktura = (int)TipFakturi.Normalna_Izlezna_Faktura;
             }
 
             if (m_IzleznaFaktura.Save())

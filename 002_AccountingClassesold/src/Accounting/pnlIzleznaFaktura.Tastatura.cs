@@ -6,6 +6,7 @@ using ObjectX.IServices.MultiLang;
 using evveVio;
 using evveVio.Base;
 using evveVio.Common;
+using OTypes;
 
 namespace Accounting
 {
@@ -36,7 +37,7 @@ namespace Accounting
 								this.m_IzleznaFaktura = this.m_collIzlezFakturi.FindIzleznaFaktura(this.txtBrojFaktura.Text.Trim());
 								if(m_slobodenVnes)
 								{
-									if(this.m_IzleznaFaktura.TipNaIzleznaFaktura != 3)
+									if(this.m_IzleznaFaktura.TipNaIzleznaFaktura != (int)TipFakturi.Izlezna_Faktura_SLV_Inter)
 									{
 										MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("fakturaDrugoMesto"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 										this.txtBrojFaktura.Text = "";
@@ -81,7 +82,7 @@ namespace Accounting
 								}
 								else
 								{
-									if(this.m_IzleznaFaktura.TipNaIzleznaFaktura != 1)
+									if(this.m_IzleznaFaktura.TipNaIzleznaFaktura != (int)TipFakturi.Normalna_Izlezna_Faktura)
 									{
 										MessageBox.Show(ObjectX.IServices.MultiLang.Lang.GetString("fakturaDrugoMesto"),ObjectX.IServices.MultiLang.Lang.GetString("messWarning"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
 										this.txtBrojFaktura.Text = "";
