@@ -461,7 +461,7 @@ namespace Accounting
 			txtBrojFaktura.Focus();
 			m_IzleznaFaktura.PraznaFaktura();
 			this.ObjectToControl();
-			CTipNaDokument cp = Find_TipDokument("009".Trim());
+			CTipNaDokument cp = Find_TipDokument("009");
 			float nalog = 1 + System.Convert.ToSingle((float)cp.NalogEkstenzija/ (float)100);
 			this.lblNalog.Text = System.Convert.ToString(Math.Sign(nalog)) + "/" + System.Convert.ToString(Math.Round((double)((nalog - Math.Sign(nalog))*100f)));
 			txtBrojFaktura.Text = "";

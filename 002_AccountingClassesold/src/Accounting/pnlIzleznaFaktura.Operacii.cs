@@ -323,7 +323,7 @@ namespace Accounting
                 //ove e potrebno radi promena na ime na nacin na placanje i drugo
                 this.ObjectToControl();
 
-                CTipNaDokument Tip = Find_TipDokument("009".Trim());
+                CTipNaDokument Tip = Find_TipDokument("009");
                 float nalogGotovinskiPromet = 1 + System.Convert.ToSingle(Tip.NalogEkstenzija / 100f);
                 lblNalog.Text = System.Convert.ToString(System.Math.Sign(nalogGotovinskiPromet)) + "/" + System.Convert.ToString(System.Math.Round((nalogGotovinskiPromet - System.Math.Sign(nalogGotovinskiPromet)) * 100));
 
@@ -351,7 +351,7 @@ namespace Accounting
 
         private string GeneriranBrojNaFaktura()
         {
-            string Numeracija = "009".Trim();
+            string Numeracija = "009";
             CVratiRedenBroj egb = new CVratiRedenBroj();
             CSuccesfullNajde isNajde = egb.FindLastNumber(Numeracija);
 
@@ -416,7 +416,7 @@ namespace Accounting
             {
                 if (m_snimenaFaktura == false)
                 {
-                    string Numeracija = "009".Trim();
+                    string Numeracija = "009";
                     CDodeliBroj dan = new CDodeliBroj();
                     int newLastNumber = int.Parse(this.GeneriranBrojNaFaktura());
                     int newDocumentID = this.GeneriranDocumentIDNaFaktura();

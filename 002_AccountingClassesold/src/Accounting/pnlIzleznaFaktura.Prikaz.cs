@@ -510,7 +510,7 @@ namespace Accounting
 			m_IzleznaFaktura.IspratnicaBroj = this.txtIspratnicaBroj.Text.Trim();
 			m_IzleznaFaktura.FirmaSifra = this.txtFirmaSifra.Text.Trim();
 			m_IzleznaFaktura.FirmaIme = this.lblFirmaIme.Text.Trim();
-			CTipNaDokument nalogEkstenzija = Find_TipDokument("009".Trim());
+			CTipNaDokument nalogEkstenzija = Find_TipDokument("009");
 			float ekstenzija = 1 + Convert.ToSingle(nalogEkstenzija.NalogEkstenzija / 100f);
 			m_IzleznaFaktura.Nalog = ekstenzija;
 			m_IzleznaFaktura.Posrednik = this.txtPosrednik.Text.Trim();
@@ -561,7 +561,7 @@ namespace Accounting
 			m_IzleznaFaktura = new CIzleznaFaktura();
 			m_IzleznaFaktura.PraznaFaktura();
 			ObjectToControl();
-			CTipNaDokument nalogEkstenzija = Find_TipDokument("009".Trim());
+			CTipNaDokument nalogEkstenzija = Find_TipDokument("009");
 			float ekstenzija = 1 + Convert.ToSingle(nalogEkstenzija.NalogEkstenzija / 100f);
 			this.lblNalog.Text = Convert.ToString(Math.Sign(ekstenzija)) + "/" + Convert.ToString(Math.Round((ekstenzija - Math.Sign(ekstenzija))*100));
 			m_DocumentStatus = DocumentStatus.dsNov;
