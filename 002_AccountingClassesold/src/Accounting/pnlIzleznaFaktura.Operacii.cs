@@ -324,8 +324,8 @@ namespace Accounting
                 this.ObjectToControl();
 
                 CTipNaDokument Tip = Find_TipDokument("009");
-                float nalogGotovinskiPromet = 1 + System.Convert.ToSingle(Tip.NalogEkstenzija / 100f);
-                lblNalog.Text = System.Convert.ToString(System.Math.Sign(nalogGotovinskiPromet)) + "/" + System.Convert.ToString(System.Math.Round((nalogGotovinskiPromet - System.Math.Sign(nalogGotovinskiPromet)) * 100));
+                float nalog = 1 + System.Convert.ToSingle(Tip.NalogEkstenzija / 100f);
+                lblNalog.Text = System.Convert.ToString(System.Math.Sign(nalog)) + "/" + System.Convert.ToString(System.Math.Round((nalog - System.Math.Sign(nalog)) * 100));
 
                 m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsNov;
             }
@@ -380,8 +380,8 @@ namespace Accounting
         {
             CTipNaDokument Tip = new CTipNaDokument();
 
-            evveVio.Common.CVratiRedenBroj Numenir = new evveVio.Common.CVratiRedenBroj();
-            Tip = Numenir.FindTipDokument(numeracija);
+            evveVio.Common.CVratiRedenBroj vratiRedenBroj = new evveVio.Common.CVratiRedenBroj();
+            Tip = vratiRedenBroj.FindTipDokument(numeracija);
 
             return Tip;
         }
@@ -502,11 +502,11 @@ namespace Accounting
 
                 string placanje = m_IzleznaFaktura.Placanje.Trim();
 
-                float zbirskiPartner = m_IzleznaFaktura.Iznos;
+                float vkupno = m_IzleznaFaktura.Iznos;
 
                 if (fiskal)
                 {
-                    fiskalizacija.Fiskalizacija(1, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
+                    fiskalizacija.Fiskalizacija(1, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
 
                     foreach (CStavka stav in m_IzleznaFaktura.Stavki)
                     {
@@ -516,7 +516,7 @@ namespace Accounting
                             {
                                 float ceno = stav.CenaSoRabat;
                                 float prodazna_Cena = ceno;
-                                fiskalizacija.Fiskalizacija(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, prodazna_Cena, stav.Kolicina, placanje, zbirskiPartner, stav.Proizvod.DomasenProizvod);
+                                fiskalizacija.Fiskalizacija(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, prodazna_Cena, stav.Kolicina, placanje, vkupno, stav.Proizvod.DomasenProizvod);
                             }
                         }
                     }
@@ -524,22 +524,22 @@ namespace Accounting
                     if (m_IzleznaFaktura.ManipulativniTrosoci != 0)
                     {
                         float ManTrosoci = m_IzleznaFaktura.ManipulativniTrosoci;
-                        fiskalizacija.Fiskalizacija(2, "1", "0", "1", "Manipulativni Tro{oci", (float)18.00, ManTrosoci, 1, placanje, zbirskiPartner, false);
+                        fiskalizacija.Fiskalizacija(2, "1", "0", "1", "Manipulativni Tro{oci", (float)18.00, ManTrosoci, 1, placanje, vkupno, false);
                     }
                     if (m_IzleznaFaktura.Transport != 0)
                     {
                         float Transport = m_IzleznaFaktura.Transport;
-                        fiskalizacija.Fiskalizacija(2, "1", "0", "1", "Transport", (float)18.00, Transport, 1, placanje, zbirskiPartner, false);
+                        fiskalizacija.Fiskalizacija(2, "1", "0", "1", "Transport", (float)18.00, Transport, 1, placanje, vkupno, false);
                     }
 
-                    fiskalizacija.Fiskalizacija(3, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
-                    fiskalizacija.Fiskalizacija(4, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
-                    fiskalizacija.Fiskalizacija(5, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
+                    fiskalizacija.Fiskalizacija(3, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
+                    fiskalizacija.Fiskalizacija(4, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
+                    fiskalizacija.Fiskalizacija(5, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
                 }
                    
                 if (storno)
                 {
-                    fiskalizacija.Storniranje(1, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
+                    fiskalizacija.Storniranje(1, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
 
                     foreach (CStavka stav in m_IzleznaFaktura.Stavki)
                     {
@@ -549,7 +549,7 @@ namespace Accounting
                             {
                                 float ceno = stav.CenaSoRabat;
                                 float prodazna_Cena = ceno;
-                                fiskalizacija.Storniranje(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, prodazna_Cena, -stav.Kolicina, placanje, zbirskiPartner, stav.Proizvod.DomasenProizvod);
+                                fiskalizacija.Storniranje(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, prodazna_Cena, -stav.Kolicina, placanje, vkupno, stav.Proizvod.DomasenProizvod);
                             }
                         }
                     }
@@ -557,17 +557,17 @@ namespace Accounting
                     if (m_IzleznaFaktura.ManipulativniTrosoci != 0)
                     {
                         float ManTrosoci = m_IzleznaFaktura.ManipulativniTrosoci;
-                        fiskalizacija.Storniranje(2, "1", "0", "1", "Manipulativni Tro{oci", (float)18.00, ManTrosoci, 1, placanje, zbirskiPartner, false);
+                        fiskalizacija.Storniranje(2, "1", "0", "1", "Manipulativni Tro{oci", (float)18.00, ManTrosoci, 1, placanje, vkupno, false);
                     }
                     if (m_IzleznaFaktura.Transport != 0)
                     {
                         float Transport = m_IzleznaFaktura.Transport;
-                        fiskalizacija.Storniranje(2, "1", "0", "1", "Transport", (float)18.00, Transport, 1, placanje, zbirskiPartner, false);
+                        fiskalizacija.Storniranje(2, "1", "0", "1", "Transport", (float)18.00, Transport, 1, placanje, vkupno, false);
                     }
 
-                    fiskalizacija.Storniranje(3, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
-                    fiskalizacija.Storniranje(4, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
-                    fiskalizacija.Storniranje(5, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
+                    fiskalizacija.Storniranje(3, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
+                    fiskalizacija.Storniranje(4, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
+                    fiskalizacija.Storniranje(5, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
                 }
 
                 StatusFiskalenNaFaktura("Fiskalizirana", m_IzleznaFaktura.DocumentID);
@@ -607,11 +607,11 @@ namespace Accounting
 
                     string placanje = m_IzleznaFaktura.Placanje.Trim();
 
-                    float zbirskiPartner = m_IzleznaFaktura.Iznos;
+                    float vkupno = m_IzleznaFaktura.Iznos;
 
                     if (storno)
                     {
-                        fiskalizacija.Storniranje(1, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
+                        fiskalizacija.Storniranje(1, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
 
                         foreach (CStavka stav in m_IzleznaFaktura.Stavki)
                         {
@@ -621,28 +621,28 @@ namespace Accounting
                                 {
                                     float ceno = stav.CenaSoRabat;
                                     float prodazna_Cena = ceno;
-                                    fiskalizacija.Storniranje(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, prodazna_Cena, stav.Kolicina, placanje, zbirskiPartner, stav.Proizvod.DomasenProizvod);
+                                    fiskalizacija.Storniranje(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, prodazna_Cena, stav.Kolicina, placanje, vkupno, stav.Proizvod.DomasenProizvod);
                                 }
                             }
                         }
                         if (m_IzleznaFaktura.ManipulativniTrosoci != 0)
                         {
                             float ManTrosoci = m_IzleznaFaktura.ManipulativniTrosoci;
-                            fiskalizacija.Storniranje(2, "1", "0", "1", "Manipulativni Tro{oci", (float)18.00, ManTrosoci, 1, placanje, zbirskiPartner, false);
+                            fiskalizacija.Storniranje(2, "1", "0", "1", "Manipulativni Tro{oci", (float)18.00, ManTrosoci, 1, placanje, vkupno, false);
                         }
                         if (m_IzleznaFaktura.Transport != 0)
                         {
                             float Transport = m_IzleznaFaktura.Transport;
-                            fiskalizacija.Storniranje(2, "1", "0", "1", "Transport", (float)18.00, Transport, 1, placanje, zbirskiPartner, false);
+                            fiskalizacija.Storniranje(2, "1", "0", "1", "Transport", (float)18.00, Transport, 1, placanje, vkupno, false);
                         }
 
-                        fiskalizacija.Storniranje(3, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
-                        fiskalizacija.Storniranje(4, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
-                        fiskalizacija.Storniranje(5, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
+                        fiskalizacija.Storniranje(3, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
+                        fiskalizacija.Storniranje(4, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
+                        fiskalizacija.Storniranje(5, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
                     }
                     if (fiskal)
                     {
-                        fiskalizacija.Fiskalizacija(1, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
+                        fiskalizacija.Fiskalizacija(1, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
 
                         foreach (CStavka stav in m_IzleznaFaktura.Stavki)
                         {
@@ -652,24 +652,24 @@ namespace Accounting
                                 {
                                     float ceno = stav.CenaSoRabat;
                                     float prodazna_Cena = ceno;
-                                    fiskalizacija.Fiskalizacija(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, prodazna_Cena, -stav.Kolicina, placanje, zbirskiPartner, stav.Proizvod.DomasenProizvod);
+                                    fiskalizacija.Fiskalizacija(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, prodazna_Cena, -stav.Kolicina, placanje, vkupno, stav.Proizvod.DomasenProizvod);
                                 }
                             }
                         }
                         if (m_IzleznaFaktura.ManipulativniTrosoci != 0)
                         {
                             float ManTrosoci = m_IzleznaFaktura.ManipulativniTrosoci;
-                            fiskalizacija.Fiskalizacija(2, "1", "0", "1", "Manipulativni Tro{oci", (float)18.00, ManTrosoci, 1, placanje, zbirskiPartner, false);
+                            fiskalizacija.Fiskalizacija(2, "1", "0", "1", "Manipulativni Tro{oci", (float)18.00, ManTrosoci, 1, placanje, vkupno, false);
                         }
                         if (m_IzleznaFaktura.Transport != 0)
                         {
                             float Transport = m_IzleznaFaktura.Transport;
-                            fiskalizacija.Fiskalizacija(2, "1", "0", "1", "Transport", (float)18.00, Transport, 1, placanje, zbirskiPartner, false);
+                            fiskalizacija.Fiskalizacija(2, "1", "0", "1", "Transport", (float)18.00, Transport, 1, placanje, vkupno, false);
                         }
 
-                        fiskalizacija.Fiskalizacija(3, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
-                        fiskalizacija.Fiskalizacija(4, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
-                        fiskalizacija.Fiskalizacija(5, "1", "0", "1", "", 0, 0, 0, placanje, zbirskiPartner, false);
+                        fiskalizacija.Fiskalizacija(3, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
+                        fiskalizacija.Fiskalizacija(4, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
+                        fiskalizacija.Fiskalizacija(5, "1", "0", "1", "", 0, 0, 0, placanje, vkupno, false);
                     }
                     
                     StatusFiskalenNaFaktura("Stornirana", m_IzleznaFaktura.DocumentID);

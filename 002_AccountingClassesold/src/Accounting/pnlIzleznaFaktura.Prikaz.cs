@@ -388,21 +388,21 @@ namespace Accounting
 			//затоа што се продаваат и домашни производи
 			IConfigObject dalisedomasniPro = null;
 			dalisedomasniPro = iConfigFunctions.GetConfig("DALI_DOMASNI_PROIZODI");
-			bool jaDomasniNaStvari = false;
+			bool daliDomasniProizvodi = false;
 			if(dalisedomasniPro!=null)
 				if(dalisedomasniPro.Vrednost=="D")	
-					jaDomasniNaStvari = true;
+					daliDomasniProizvodi = true;
 			
 			CVratiKorisnik vrati = new CVratiKorisnik();
 			CKorisnik kor = vrati.FindKorisnik();
-			bool jaIzvoz = false;
+			bool mkDDV = false;
 			if(kor!=null)
 			{
 				string danocen = kor.DanocenBroj+"     ";
 				if(danocen.Substring(0,2)=="MK" || danocen.Substring(0,2)=="mk" || danocen.Substring(0,2)=="МК" || danocen.Substring(0,2)=="мк")
-					jaIzvoz = true;
+					mkDDV = true;
 			}
-			fiskalizacija =new CFiskalizacija(fiscPrint.Vrednost,fiscPath.Vrednost,jaDomasniNaStvari,jaIzvoz);
+			fiskalizacija =new CFiskalizacija(fiscPrint.Vrednost,fiscPath.Vrednost,daliDomasniProizvodi,mkDDV);
 			
 			if(domasnaValuta!=null)
 				m_domasnaValuta = domasnaValuta.Vrednost;
@@ -510,9 +510,9 @@ namespace Accounting
 			m_IzleznaFaktura.IspratnicaBroj = this.txtIspratnicaBroj.Text.Trim();
 			m_IzleznaFaktura.FirmaSifra = this.txtFirmaSifra.Text.Trim();
 			m_IzleznaFaktura.FirmaIme = this.lblFirmaIme.Text.Trim();
-			CTipNaDokument nalogEkstenzija = Find_TipDokument("009");
-			float ekstenzija = 1 + Convert.ToSingle(nalogEkstenzija.NalogEkstenzija / 100f);
-			m_IzleznaFaktura.Nalog = ekstenzija;
+			CTipNaDokument tip = Find_TipDokument("009");
+			float nalog = 1 + Convert.ToSingle(tip.NalogEkstenzija / 100f);
+			m_IzleznaFaktura.Nalog = nalog;
 			m_IzleznaFaktura.Posrednik = this.txtPosrednik.Text.Trim();
 			m_IzleznaFaktura.PosrednikIme = this.lblPosrednik.Text.Trim();
 			DateTime Datum = Convert.ToDateTime(this.txtDatum.Text);
@@ -561,9 +561,9 @@ namespace Accounting
 			m_IzleznaFaktura = new CIzleznaFaktura();
 			m_IzleznaFaktura.PraznaFaktura();
 			ObjectToControl();
-			CTipNaDokument nalogEkstenzija = Find_TipDokument("009");
-			float ekstenzija = 1 + Convert.ToSingle(nalogEkstenzija.NalogEkstenzija / 100f);
-			this.lblNalog.Text = Convert.ToString(Math.Sign(ekstenzija)) + "/" + Convert.ToString(Math.Round((ekstenzija - Math.Sign(ekstenzija))*100));
+			CTipNaDokument tip = Find_TipDokument("009");
+			float nalog = 1 + Convert.ToSingle(tip.NalogEkstenzija / 100f);
+			this.lblNalog.Text = Convert.ToString(Math.Sign(nalog)) + "/" + Convert.ToString(Math.Round((nalog - Math.Sign(nalog))*100));
 			m_DocumentStatus = DocumentStatus.dsNov;
 			this.m_grpButtonsIzleznaFaktura.Status = DocumentStatus.dsNov;
 			this.txtBrojFaktura.Enabled = false;
