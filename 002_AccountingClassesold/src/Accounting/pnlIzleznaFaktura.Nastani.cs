@@ -462,8 +462,8 @@ namespace Accounting
 			m_IzleznaFaktura.PraznaFaktura();
 			this.ObjectToControl();
 			CTipNaDokument cp = Find_TipDokument("009");
-			float nalog = 1 + System.Convert.ToSingle((float)cp.NalogEkstenzija/ (float)100);
-			this.lblNalog.Text = System.Convert.ToString(Math.Sign(nalog)) + "/" + System.Convert.ToString(Math.Round((double)((nalog - Math.Sign(nalog))*100f)));
+			float nalog = 1 + System.Convert.ToSingle(cp.NalogEkstenzija / 100f);
+			this.lblNalog.Text = System.Convert.ToString(Math.Sign(nalog)) + "/" + System.Convert.ToString(Math.Round((nalog - Math.Sign(nalog))*100f));
 			txtBrojFaktura.Text = "";
 			this.SendCurrentOperation.Invoke(this, new SendCurrentOperationEventArgs(" - (" + MultiLang.Lang.GetString("nova") + ")"));
 		}

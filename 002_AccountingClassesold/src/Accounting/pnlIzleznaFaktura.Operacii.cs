@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 //Klasi za komunikacija so baza
-//Klasi za komunikacija so baza
 using evveVio.Common;
 
 
@@ -98,8 +97,7 @@ namespace Accounting
                 itemStavka.SubItems.Add(Stv.Proizvod.Edmerka.Edmerka);
 
                 string tp = Stv.TarifaProcent.ToString();
-                int ld = tp.Length;
-                if (ld == 1) tp = " " + tp;
+                if (tp.Length == 1) tp = " " + tp;
 
                 itemStavka.SubItems.Add(Stv.Tarifa + "  ( " + tp + "% )");
             
@@ -137,8 +135,7 @@ namespace Accounting
                 itemStavka.SubItems.Add(Stv.Proizvod.Edmerka.Edmerka);
 
                 string tp = Stv.TarifaProcent.ToString();
-                int ld = tp.Length;
-                if (ld == 1) tp = " " + tp;
+                if (tp.Length == 1) tp = " " + tp;
 
                 itemStavka.SubItems.Add(Stv.Tarifa + "  ( " + tp + "% )");
             
@@ -184,8 +181,7 @@ namespace Accounting
                     itemStavka.SubItems.Add(stavkaZaIspis.Proizvod.Edmerka.Edmerka);
 
                     string tp = stavkaZaIspis.TarifaProcent.ToString();
-                    int ld = tp.Length;
-                    if (ld == 1) tp = " " + tp;
+                    if (tp.Length == 1) tp = " " + tp;
 
                     itemStavka.SubItems.Add(stavkaZaIspis.Tarifa + "  ( " + tp + "% )");
 
@@ -514,9 +510,7 @@ namespace Accounting
                         {
                             if (stav.Kolicina > 0)
                             {
-                                float ceno = stav.CenaSoRabat;
-                                float prodazna_Cena = ceno;
-                                fiskalizacija.Fiskalizacija(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, prodazna_Cena, stav.Kolicina, placanje, vkupno, stav.Proizvod.DomasenProizvod);
+                                fiskalizacija.Fiskalizacija(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, stav.CenaSoRabat, stav.Kolicina, placanje, vkupno, stav.Proizvod.DomasenProizvod);
                             }
                         }
                     }
@@ -547,9 +541,7 @@ namespace Accounting
                         {
                             if (stav.Kolicina < 0)
                             {
-                                float ceno = stav.CenaSoRabat;
-                                float prodazna_Cena = ceno;
-                                fiskalizacija.Storniranje(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, prodazna_Cena, -stav.Kolicina, placanje, vkupno, stav.Proizvod.DomasenProizvod);
+                                fiskalizacija.Storniranje(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, stav.CenaSoRabat, -stav.Kolicina, placanje, vkupno, stav.Proizvod.DomasenProizvod);
                             }
                         }
                     }
@@ -619,9 +611,7 @@ namespace Accounting
                             {
                                 if (stav.Kolicina > 0)
                                 {
-                                    float ceno = stav.CenaSoRabat;
-                                    float prodazna_Cena = ceno;
-                                    fiskalizacija.Storniranje(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, prodazna_Cena, stav.Kolicina, placanje, vkupno, stav.Proizvod.DomasenProizvod);
+                                    fiskalizacija.Storniranje(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, stav.CenaSoRabat, stav.Kolicina, placanje, vkupno, stav.Proizvod.DomasenProizvod);
                                 }
                             }
                         }
@@ -650,9 +640,7 @@ namespace Accounting
                             {
                                 if (stav.Kolicina < 0)
                                 {
-                                    float ceno = stav.CenaSoRabat;
-                                    float prodazna_Cena = ceno;
-                                    fiskalizacija.Fiskalizacija(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, prodazna_Cena, -stav.Kolicina, placanje, vkupno, stav.Proizvod.DomasenProizvod);
+                                    fiskalizacija.Fiskalizacija(2, "1", "0", "1", stav.Proizvod.ProizvodIme, stav.TarifaProcent, stav.CenaSoRabat, -stav.Kolicina, placanje, vkupno, stav.Proizvod.DomasenProizvod);
                                 }
                             }
                         }

@@ -345,7 +345,7 @@ namespace Accounting
 		private void GrpButtonFunction()
 		{	
 			m_grpButtonsIzleznaFaktura = new grpButtonsIzleznaFaktura();
-			this.m_grpButtonsIzleznaFaktura.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(230)), ((System.Byte)(230)), ((System.Byte)(210)));
+			this.m_grpButtonsIzleznaFaktura.BackColor = System.Drawing.Color.FromArgb(clrLgtR, clrLgtG, clrLgtB);
 			this.m_grpButtonsIzleznaFaktura.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(204)));
 			this.m_grpButtonsIzleznaFaktura.Location = new System.Drawing.Point(237, 576);
 			this.m_grpButtonsIzleznaFaktura.Name = "m_grpButtonsIzleznaFaktura";
@@ -358,7 +358,7 @@ namespace Accounting
 			
 			this.Controls.Add(m_grpButtonsIzleznaFaktura);
 			
-			this.pnlIzlezButton.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(230)), ((System.Byte)(230)), ((System.Byte)(210)));
+			this.pnlIzlezButton.BackColor = System.Drawing.Color.FromArgb(clrLgtR, clrLgtG, clrLgtB);
 			this.btnIzlez.BackColor = System.Drawing.Color.FromArgb(clrLgtR,clrLgtG,clrLgtB);
 			this.btnIzlez.GotFocus +=new EventHandler(btnIzlez_GotFocus);
 			this.btnIzlez.LostFocus +=new EventHandler(btnIzlez_LostFocus);
@@ -415,7 +415,7 @@ namespace Accounting
 			else if(ceniSoDDV.Vrednost=="N")
 				m_CeniSoDDV = false;
 			if(fiscPath!=null)
-				m_FiscalPath = ((string)fiscPath.Vrednost).Trim();
+				m_FiscalPath = fiscPath.Vrednost.Trim();
 			//posrednik:
 			if(dalisePosrednik.Vrednost=="D")
 			{
