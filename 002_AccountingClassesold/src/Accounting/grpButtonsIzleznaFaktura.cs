@@ -445,7 +445,7 @@ namespace Accounting
 
 		private void m_btnGeneralii_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(int)System.Windows.Forms.Keys.Escape)
+			if(e.KeyChar == (char)System.Windows.Forms.Keys.Escape)
 				this.EscFromButton(this, null);
 		}
 
@@ -466,7 +466,7 @@ namespace Accounting
 
 		private void m_btnStavki_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(int)System.Windows.Forms.Keys.Escape)
+			if(e.KeyChar == (char)System.Windows.Forms.Keys.Escape)
 				this.EscFromButton(this, null);
 		}
 
@@ -487,7 +487,7 @@ namespace Accounting
 
 		private void m_btnSnimi_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(int)System.Windows.Forms.Keys.Escape)
+			if(e.KeyChar == (char)System.Windows.Forms.Keys.Escape)
 				this.EscFromButton(this, null);
 		}
 
@@ -508,7 +508,7 @@ namespace Accounting
 
 		private void m_btnPecati_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(int)System.Windows.Forms.Keys.Escape)
+			if(e.KeyChar == (char)System.Windows.Forms.Keys.Escape)
 				this.EscFromButton(this, null);
 		}
 
@@ -529,7 +529,7 @@ namespace Accounting
 
 		private void m_btnFiskaliziraj_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(int)System.Windows.Forms.Keys.Escape)
+			if(e.KeyChar == (char)System.Windows.Forms.Keys.Escape)
 				this.EscFromButton(this, null);
 		}
 
@@ -550,7 +550,7 @@ namespace Accounting
 
 		private void m_btnSaveGeneral_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(int)System.Windows.Forms.Keys.Escape)
+			if(e.KeyChar == (char)System.Windows.Forms.Keys.Escape)
 				this.EscFromButtonSaveGeneral(this, null);
 		}
 
@@ -572,7 +572,7 @@ namespace Accounting
 
 		private void m_btnStorno_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(int)System.Windows.Forms.Keys.Escape)
+			if(e.KeyChar == (char)System.Windows.Forms.Keys.Escape)
 				this.EscFromButton(this, null);
 		}
 
@@ -593,7 +593,7 @@ namespace Accounting
 
 		private void m_btnNova_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(int)System.Windows.Forms.Keys.Escape)
+			if(e.KeyChar == (char)System.Windows.Forms.Keys.Escape)
 				this.EscFromButton(this, null);
 		}
 

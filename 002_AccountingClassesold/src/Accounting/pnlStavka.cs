@@ -1546,9 +1546,7 @@ namespace Accounting
 							string znaci = this.txtProizvodSifra.Text.Trim();
 
 							collProizvod.Initialize();
-							bool ok1 = collProizvod.FindProizvodPoSifra(znaci);
-
-							if (ok1)
+							if (collProizvod.FindProizvodPoSifra(znaci))
 							{
 								ctrlAllPro.Initialize(collProizvod);
 								panelAddCtrl.Visible = true;
@@ -1769,9 +1767,7 @@ namespace Accounting
 
 		private void btnRecord_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			char keyChar;
-			keyChar = e.KeyChar;
-			if (keyChar == (char)27)
+			if (e.KeyChar == (char)27)
 			{
 				ClosePnlStavka(this,null);
 			}
