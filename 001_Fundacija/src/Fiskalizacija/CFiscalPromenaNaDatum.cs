@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.IO;
 using System.Diagnostics;
+using System.Globalization;
 using System.Windows.Forms;
 using ObjectX.LicenseManager;
 using ObjectX.IServices;
@@ -73,7 +74,7 @@ namespace evveVio.Fiskalizacija
                     bw.Write("-".ToCharArray());
                     bw.Write(godina.ToCharArray());
                     bw.Write(" ".ToCharArray());
-                    bw.Write(vreme.ToLongTimeString().ToCharArray());
+                    bw.Write(vreme.ToString("HH:mm:ss", CultureInfo.InvariantCulture).ToCharArray());
                     bw.Write(CR);  //13
                     bw.Write(LF); //10
 
@@ -117,7 +118,7 @@ namespace evveVio.Fiskalizacija
                     bw.Write("-".ToCharArray());
                     bw.Write(godina.ToCharArray());
                     bw.Write(" ".ToCharArray());
-                    bw.Write(vreme.ToLongTimeString().ToCharArray());
+                    bw.Write(vreme.ToString("HH:mm:ss", CultureInfo.InvariantCulture).ToCharArray());
                     bw.Write(CR);  //13
                     bw.Write(LF); //10
 
@@ -161,7 +162,7 @@ namespace evveVio.Fiskalizacija
                     bw.Write("-".ToCharArray());
                     bw.Write(godina.ToCharArray());
                     bw.Write(" ".ToCharArray());
-                    bw.Write(vreme.ToLongTimeString().ToCharArray());
+                    bw.Write(vreme.ToString("HH:mm:ss", CultureInfo.InvariantCulture).ToCharArray());
                     bw.Write((char)9); // tab
 
                     bw.Flush();

@@ -70,6 +70,7 @@ namespace evveVio.Fiskalizacija
                     proces.StartInfo.FileName = filePath + "\\fiscal32.exe";
                     proces.StartInfo.Arguments = filePath + "\\pf500.in";
                     proces.Start();
+                    proces.Dispose();
 
 
                     break;
@@ -103,6 +104,7 @@ namespace evveVio.Fiskalizacija
                     prPF505.StartInfo.FileName = filePath + "\\fiscal32.exe";
                     prPF505.StartInfo.Arguments = filePath + "\\pf500.in";
                     prPF505.Start();
+                    prPF505.Dispose();
 
 
                     break;
@@ -141,6 +143,7 @@ namespace evveVio.Fiskalizacija
                     prDateCS.StartInfo.FileName = filePath +"\\david32.exe";
                     prDateCS.StartInfo.Arguments = filePath + "\\smetka.txt";
                     prDateCS.Start();
+                    prDateCS.Dispose();
 
 
 
@@ -176,6 +179,7 @@ namespace evveVio.Fiskalizacija
                     Process prRazvigorec = new Process();
                     prRazvigorec.StartInfo.FileName = filePath+"\\Razvigorec.exe";
                     prRazvigorec.Start();
+                    prRazvigorec.Dispose();
 
 
 
@@ -211,6 +215,7 @@ namespace evveVio.Fiskalizacija
                     prPF735.StartInfo.Arguments = filePath + "\\pf500.in";
                     prPF735.Start();
                     prPF735.WaitForExit();
+                    prPF735.Dispose();
 
             
 

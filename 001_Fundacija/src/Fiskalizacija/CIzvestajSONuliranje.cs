@@ -70,6 +70,7 @@ namespace evveVio.Fiskalizacija
                     proces.StartInfo.FileName = filePath+"\\fiscal32.exe";
                     proces.StartInfo.Arguments = filePath + "\\pf500.in";
                     proces.Start();
+                    proces.Dispose();
 
 
                     break;
@@ -104,6 +105,7 @@ namespace evveVio.Fiskalizacija
                     prPF505.StartInfo.Arguments = filePath + "\\pf500.in";
                     prPF505.Start();
                     prPF505.WaitForExit();
+                    prPF505.Dispose();
 
 
 
@@ -144,6 +146,7 @@ namespace evveVio.Fiskalizacija
                     prDateCS.StartInfo.Arguments = filePath + "\\smetka.txt";
                     prDateCS.Start();
                     prDateCS.WaitForExit();
+                    prDateCS.Dispose();
 
 
 
@@ -179,6 +182,7 @@ namespace evveVio.Fiskalizacija
                     Process prRazvigorec = new Process();
                     prRazvigorec.StartInfo.FileName = filePath + "\\Razvigorec.exe";
                     prRazvigorec.Start();
+                    prRazvigorec.Dispose();
 
 
 
@@ -214,6 +218,7 @@ namespace evveVio.Fiskalizacija
                     prPF735.StartInfo.Arguments = filePath + "\\pf500.in";
                     prPF735.Start();
                     prPF735.WaitForExit();
+                    prPF735.Dispose();
 
 
 

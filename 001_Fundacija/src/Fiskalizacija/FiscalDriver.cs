@@ -541,7 +541,7 @@ namespace evveVio.Fiskalizacija
                                 cena = VratiDecimalenSoTocka(cena);
                                 kolicina = VratiDecimalenSoTocka(kolicina);
                                 string imeProizvod = ConvertToLatinicaSynPF500(m_proizvodIme);
-                                imeProizvod = (imeProizvod + @"              ").Substring(0, 17) + ";";
+                                imeProizvod = (imeProizvod + @"                 ").Substring(0, 17) + ";";
                                 string da_ne = "";
                                 if (m_daliDomasniProizvodi)
                                 {
@@ -1559,6 +1559,7 @@ namespace evveVio.Fiskalizacija
                             frmIzlez = new Accounting.frmIzlez("Притиснати","Сторно копчиња");
                             frmIzlez.IzlezOdFaktura +=new Accounting.IzlezOdFakturaEventHandler(frmIzlez_IzlezOdFaktura);
                             frmIzlez.ShowDialog();
+                            frmIzlez.Dispose();
 							if (DaNe) {
 								if (File.Exists(filePath + "\\items.txt")) File.Delete(filePath + "\\items.txt");
 								NewStreamWriter(@"\items.txt");
