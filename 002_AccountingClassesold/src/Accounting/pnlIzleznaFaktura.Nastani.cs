@@ -446,6 +446,7 @@ namespace Accounting
 			m_frmIzlez.Location = this.PointToScreen(pnt);
 
 			m_frmIzlez.ShowDialog();
+			m_frmIzlez.Dispose();
 			if (DaNe)
 			{
 				this.NovaPraznaFaktura();

@@ -475,6 +475,7 @@ namespace Accounting
             Point P = new Point(m_lstStavki.Location.X + 361, m_lstStavki.Location.Y + 100);
             m_frmIzlez.Location = this.PointToScreen(P);
             m_frmIzlez.ShowDialog();
+            m_frmIzlez.Dispose();
 
             if (DaNe)
             {
@@ -574,6 +575,7 @@ namespace Accounting
             Point P = new Point(m_lstStavki.Location.X + 361, m_lstStavki.Location.Y + 100);
             m_frmIzlez.Location = this.PointToScreen(P);
             m_frmIzlez.ShowDialog();
+            m_frmIzlez.Dispose();
 
             if (DaNe)
             {
@@ -693,7 +695,7 @@ namespace Accounting
             {
                 if (isNajde.Najde)
                 {
-                    MessageBox.Show("fakBrojPostoi", Lang.GetString("messWarning"),
+                    MessageBox.Show(Lang.GetString("fakBrojPostoi"), Lang.GetString("messWarning"),
                                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                     txtBrojFaktura.Focus();
@@ -716,7 +718,7 @@ namespace Accounting
             {
                 if (!IsNajde.Najde)
                 {
-                    MessageBox.Show("noNacinPlacanje", Lang.GetString("messWarning"),
+                    MessageBox.Show(Lang.GetString("noNacinPlacanje"), Lang.GetString("messWarning"),
                                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
          
                     txtNacinNaPlacanje.Focus();

@@ -1218,6 +1218,8 @@ namespace Accounting
 		///////////////////////////////////////////////////////////////////////
 		private void ObjectToControlSV()
 		{
+			this.lblEdMerkaIme.Text = "";
+			this.lblTarifaIme.Text = "";
 			txtProizvodIme.Text = m_Stavka.Proizvod.ProizvodIme.Trim();
 			
 			m_Stavka.ArtikalDDV = true;
@@ -1261,9 +1263,6 @@ namespace Accounting
 			this.lblIznosBezDDV.Text = nula.ToString("N",nfi);
 			this.lblIznosDDV.Text = nula.ToString("N",nfi);
 			this.lblIznosSoDDV.Text = nula.ToString("N",nfi);
-
-			this.lblEdMerkaIme.Text = "";
-			this.lblTarifaIme.Text = "";
 		}
 		///////////////////////////////////////////////////////////////////////
 		private void ControlToObjectSV()

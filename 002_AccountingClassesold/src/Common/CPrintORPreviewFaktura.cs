@@ -20,9 +20,9 @@ namespace evveVio.Common
 		private ArrayList m_stavki;
 		private int m_slednaStavka;
 		private int m_strana;
-		private Font m_font = new Font("Verdana", 8f);
-		private Font m_fontNaslov = new Font("Verdana", 12f, FontStyle.Bold);
-		private Font m_fontZadebelen = new Font("Verdana", 8f, FontStyle.Bold);
+		private static readonly Font m_font = new Font("Verdana", 8f);
+		private static readonly Font m_fontNaslov = new Font("Verdana", 12f, FontStyle.Bold);
+		private static readonly Font m_fontZadebelen = new Font("Verdana", 8f, FontStyle.Bold);
 
 		public CPrintORPreviewFaktura(CIzleznaFaktura faktura)
 		{
@@ -165,6 +165,7 @@ namespace evveVio.Common
 			format.Alignment = desno ? StringAlignment.Far : StringAlignment.Near;
 			format.Trimming = StringTrimming.EllipsisCharacter;
 			g.DrawString(tekst, font, Brushes.Black, new RectangleF(x, y, sirina, Red), format);
+			format.Dispose();
 		}
 		#endregion
 	}

@@ -170,6 +170,7 @@ namespace evveVio
 				if (!succes.Successful)
 				{
 					System.Windows.Forms.MessageBox.Show(MultiLang.Lang.GetString("messDBaseProblem"), MultiLang.Lang.GetString("messWarning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					lvItem.SubItems.Add(najden);
 				}
 				else
 				{
