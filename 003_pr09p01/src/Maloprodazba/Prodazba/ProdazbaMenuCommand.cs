@@ -40,6 +40,7 @@ namespace evveVio.Maloprodazba.Prodazba
                 frmProdazba prodazba = new frmProdazba();
                 prodazba.ShowDialog();
                 prodazba.Activate();
+                prodazba.Dispose();
             }
             catch (System.Exception e)
             {

@@ -121,6 +121,7 @@ namespace evveVio.Maloprodazba.Prodazba
             byte cr = 13;
             byte lf = 10;
 
+            if (bw != null) bw.Close();
             sw = new StreamWriter("Smetka.txt", false, System.Text.Encoding.UTF8);
             bw = new BinaryWriter(sw.BaseStream);
 
@@ -524,6 +525,7 @@ namespace evveVio.Maloprodazba.Prodazba
             Point pp = new Point(pnlAddLabel.Location.X + 361, pnlAddLabel.Location.Y + 100);
             m_frmIzlez.Location = PointToScreen(pp);
             m_frmIzlez.ShowDialog();
+            m_frmIzlez.Dispose();
             if (DaNe)
             {
                 if (onExitOrNew != null)
